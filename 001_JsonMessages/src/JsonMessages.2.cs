@@ -109,6 +109,15 @@ namespace JsonMessages
       AGENTS_MINI_LIST,
       START_MINI_LIST,
       STOP_MINI_LIST,
+      // Request names of the newer client (the name is the wire Type, so each has its own value, 81 to 88):
+      LOGIN_REQUEST,            // 81 (older name LOGIN)
+      LOGOUT_REQUEST,           // 82 (LOGOUT)
+      RAISEHAND_REQUEST,        // 83 (SET_RAISEHAND)
+      AUTOANSWER_REQUEST,       // 84 (SET_AUTOANSWER)
+      ENDWRAPUPTIME_REQUEST,    // 85 (END_WRAPUPTIME)
+      SET_OUTCOME_REQUEST,      // 86 (SET_OUTCOME)
+      ALL_AGENTS_START_LISTEN,  // 87 (START_MINI_LIST)
+      ALL_AGENTS_STOP_LISTEN,   // 88 (STOP_MINI_LIST)
 
       HRT_BEAT = 100
     } 
@@ -166,14 +175,20 @@ namespace JsonMessages
       Circular,
       LongestWaiting,
       SkillBased,
-      CCD
+      CCD,
+      // Names of the newer client, aliases of the same meaning: LONGEST_IDLE = LongestWaiting (3),
+      // ORDERED_LIST = Sequential (1).
+      LONGEST_IDLE = LongestWaiting,
+      ORDERED_LIST = Sequential
     }
 
     public enum AgentTypes
     {
         vACD,
         CCD,
-        CONSOLE
+        CONSOLE,
+        // Newer client's reset value; no member of that meaning, so a value of its own (3).
+        NonSACD
     }
 
     /// <summary>
@@ -186,7 +201,11 @@ namespace JsonMessages
       OUTBOUND = 2,
       CONSOLE = 3,
       PARK = 4,
-      IVR = 10
+      IVR = 10,
+      // Names of the newer client: BASIC_UCD = INBOUND (1), a plain inbound queue; ROUTING_POINT
+      // has no member of that meaning, so a value of its own (5).
+      BASIC_UCD = INBOUND,
+      ROUTING_POINT = 5
     }
 
     /// <summary>
@@ -216,7 +235,7 @@ namespace JsonMessages
 
     /// <summary>
     /// Every member has an explicit value, so members can be added without renumbering; 29 to 48
-    /// and 55 to 99 are unassigned.
+    /// and 55 to 99 are unassigned (29 to 33 are now the newer client's LoggedOut ... NonAcd_CallEnded).
     /// </summary>
     public enum AgentStatuses
     {
@@ -258,6 +277,67 @@ namespace JsonMessages
       Custom_Call_UnHold=53,
       Custom_Call_ReleaseByAgent=54,
 
+      // Names of the newer client (display names, vACDConstants.GetAgentState, and CRM names,
+      // vACD_CRM_Connector). The value travels as a number, so each is an alias of the member of
+      // the same meaning; the display and the CRM name of one idea share one value:
+      //   Ringing, AcdIdle, Acd_TriRedialRing, Acd_TriTransferredRing, Acd_TriOnExtOptionSelection,
+      //     Acd_TriOnExtDialing                                   = Ringing_IN_ACD (5)
+      //   Interacting, AcdTalking, Acd_TriCallTransfered, Acd_TriRetrieved, Acd_TriInactive,
+      //     Acd_TriToDo                                           = ACD_Busy (6)
+      //   AcwAfterCallInbound = Clerical_Work (2); UnAvailable = Not_Available (12); LoggedIn = ACD_Login (20)
+      //   RingingPrivate, NonAcd_Ringing = Non_Acd_Ringing (14); TalkingOutbound, NonAcd_Dialing = Ringing_OUT (11)
+      //   Talking, NonAcd_Busy = Non_Acd_Busy (8); TalkingOutboundMe = Busy_OutboundCall (13)
+      //   OnHeld = Acd_OnHold (15); OnHeldPrivate, NonAcd_Held = Non_Acd_OnHold (16); OnHeldOutbound = ACD_OUTBOUND_ONHOLD (27)
+      //   RingingCallBack = 17, InteractingCallback = 18, OnHeldCallback = 19 (the *_Callback members)
+      //   RingingContact = Ringing_OUT_OutBound (21), InteractingContact = ACD_Busy_OutBound (24)
+      //   RingingAbandoned = Ringing_OUT_Abandoned (22), InteractingAbandoned = ACD_Busy_Abandoned (25)
+      //   RingingScheduled = Ringing_OUT_ScheduleCallback (23), InteractingScheduled = ACD_Busy_ScheduleCallback (26)
+      //   OffHook = OFF_Hook (28)
+      // No member of the same meaning, so values of their own (29 to 33): LoggedOut (must differ
+      // from 0, which reads "Logged out"), AcwOutCallInbound, NonAcd_ToDo, NonAcd_CallCompletion,
+      // NonAcd_CallEnded.
+      Ringing = Ringing_IN_ACD,
+      AcdIdle = Ringing_IN_ACD,
+      Acd_TriRedialRing = Ringing_IN_ACD,
+      Acd_TriTransferredRing = Ringing_IN_ACD,
+      Acd_TriOnExtOptionSelection = Ringing_IN_ACD,
+      Acd_TriOnExtDialing = Ringing_IN_ACD,
+      Interacting = ACD_Busy,
+      AcdTalking = ACD_Busy,
+      Acd_TriCallTransfered = ACD_Busy,
+      Acd_TriRetrieved = ACD_Busy,
+      Acd_TriInactive = ACD_Busy,
+      Acd_TriToDo = ACD_Busy,
+      AcwAfterCallInbound = Clerical_Work,
+      UnAvailable = Not_Available,
+      LoggedIn = ACD_Login,
+      RingingPrivate = Non_Acd_Ringing,
+      NonAcd_Ringing = Non_Acd_Ringing,
+      TalkingOutbound = Ringing_OUT,
+      NonAcd_Dialing = Ringing_OUT,
+      Talking = Non_Acd_Busy,
+      NonAcd_Busy = Non_Acd_Busy,
+      TalkingOutboundMe = Busy_OutboundCall,
+      OnHeld = Acd_OnHold,
+      OnHeldPrivate = Non_Acd_OnHold,
+      NonAcd_Held = Non_Acd_OnHold,
+      OnHeldOutbound = ACD_OUTBOUND_ONHOLD,
+      RingingCallBack = Ringing_IN_ACD_Callback,
+      InteractingCallback = ACD_Busy_Callback,
+      OnHeldCallback = Acd_OnHold_Callback,
+      RingingContact = Ringing_OUT_OutBound,
+      InteractingContact = ACD_Busy_OutBound,
+      RingingAbandoned = Ringing_OUT_Abandoned,
+      InteractingAbandoned = ACD_Busy_Abandoned,
+      RingingScheduled = Ringing_OUT_ScheduleCallback,
+      InteractingScheduled = ACD_Busy_ScheduleCallback,
+      OffHook = OFF_Hook,
+      LoggedOut = 29,
+      AcwOutCallInbound = 30,
+      NonAcd_ToDo = 31,
+      NonAcd_CallCompletion = 32,
+      NonAcd_CallEnded = 33,
+
       PHONE = 100
     }
 
@@ -297,7 +377,16 @@ namespace JsonMessages
         Call_CLEAR,
         Call_TRANSFER,
 
-        Not_Known = 20
+        Not_Known = 20,
+
+        // Names of the newer client, aliases of the same meaning: Ringing = Busy_RINGING_IN (2),
+        // Dialing = Busy_RINGING_OUT (3), Established = Busy_CONNECTED (4), Held = Call_CLEAR (8)
+        // (vACD_CRM_Connector treats Held as the call released: HANGUP), CAState_Unknown = Not_Known (20).
+        Ringing = Busy_RINGING_IN,
+        Dialing = Busy_RINGING_OUT,
+        Established = Busy_CONNECTED,
+        Held = Call_CLEAR,
+        CAState_Unknown = Not_Known
     }
 
     public enum CSTAErrorTypes

@@ -46,6 +46,10 @@ namespace JsonMessagesRainbow
         INVALID_PARAM,				// 6  Server send to Agent
         START_MEETING,				// 7  Server send to Agent
         STOP_MEETING,				// 8  Server send to Agent
+        // Names the client sends (the name is the wire Type, so each has its own value):
+        LOGIN_REQUEST,				// 9  Client send to server (dock login)
+        HRT_BEAT_REQUEST,			// 10 Both ways on the dock link. To check connection state.
+        Request_Rbw_UserSettings,	// 11 Client send to server: publish my Rbw_UserSetting
         
         FORCED_LOGOUT = 30,			// 30 Server send to Agent after new login request
         STATUS,						// 31 Server send to client (Supervisor). Contains list of available queues
@@ -57,12 +61,13 @@ namespace JsonMessagesRainbow
 
         /// <summary>
         /// Counting on from 40, these four updates are 42, 43, 44 and 45; values 46 to 50 are
-        /// unassigned.
+        /// unassigned (46 is now BLF_UPDATE_GroupsAndUsers).
         /// </summary>
         BLF_UPDATE_ContactsSortBy,        // Request to update contacts to be shown sorted by
         BLF_UPDATE_ShowOnRinging,         // Request to update contact should be shown on ringing state
         BLF_UPDATE_CallControlsState,     // Request to update call control state to show call butto0nhover or else
         BLF_UPDATE_BLFGroupsAndUsers,     // Request to update monitoring groups and user
+        BLF_UPDATE_GroupsAndUsers,        // 46 Name the client sends for the same update (own value: the name is the wire Type)
 
 
         /// <summary>

@@ -90,13 +90,22 @@ namespace vCOMConfig
         PAUSE   = 1,
         RESUME  = 2,
         UPDATE = 3,
-        CALL_CODE = 4
+        CALL_CODE = 4,
+        // Newer client's action (pause or resume is its PauseCall flag); no member of that meaning,
+        // so a value of its own (5).
+        vRECORD = 5
     }
     public enum RECORDING_STATUS
     {
         STARTED = 1,
         STOPPED = 2,
         PAUSED  = 3,
-        UPDATE = 4
+        UPDATE = 4,
+        // Names of the newer client: RECORDING_STATUS_STARTED = STARTED (1), RECORDING_STATUS_PAUSED
+        // = PAUSED (3); RECORDING_STATUS_IDLE (no recording / call ended) has no member of that
+        // meaning, so a value of its own (0).
+        RECORDING_STATUS_IDLE = 0,
+        RECORDING_STATUS_STARTED = STARTED,
+        RECORDING_STATUS_PAUSED = PAUSED
     }
 }

@@ -75,6 +75,23 @@ namespace RainbowDockDesktopApp.Main_Data
         Log4Net.WriteLog(ex.ToString(), LogType.Error);
       }
     }
+    /// <summary>
+    /// Local end point of the socket, for the log. websocket-sharp keeps its TcpClient in the
+    /// private field _tcpClient, read here by reflection; "" when it cannot be read, so a log line
+    /// never stops the message sent after it.
+    /// </summary>
+    private static string LocalEndPoint_Rbw()
+    {
+      try
+      {
+        System.Net.Sockets.TcpClient tcpClient = (System.Net.Sockets.TcpClient) typeof(WebSocket).GetField("_tcpClient", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(LicenseHandler_WebSocketClass.webSocketObj);
+        return tcpClient.Client.LocalEndPoint.ToString();
+      }
+      catch (Exception)
+      {
+        return "";
+      }
+    }
     public void StartRbw_WebSocketConnection()
     {
       try
@@ -199,7 +216,7 @@ namespace RainbowDockDesktopApp.Main_Data
         // Leaves broken-link reconnection mode; only a later drop from Open turns it on again.
         this.isReconnectorAllowd_OnConnectionBroken = false;
         this.connection = WebSocketConnectionState.Open;
-        Log4Net.WriteLog("For Connection OnloginLicenseCheck : Rbw Connection Opened:" + LicenseHandler_WebSocketClass.webSocketObj._tcpClient.Client.LocalEndPoint.ToString(), LogType.Info);
+        Log4Net.WriteLog("For Connection OnloginLicenseCheck : Rbw Connection Opened:" + LicenseHandler_WebSocketClass.LocalEndPoint_Rbw(), LogType.Info);
         // The login goes out with connection type 0 as soon as the link opens; the reply arrives
         // in onMessageProcess_Rbw.
         this.Send_RbwLoginMsg(this.csController_Parent.mainSettings.Username_Main, 0);
@@ -457,7 +474,7 @@ namespace RainbowDockDesktopApp.Main_Data
                   LicenseHandler_WebSocketClass.webSocketObj.IsAlive)
               {
                 string json = JsonConvert.SerializeObject((object) new csJsonObject(JsonRequests.HRT_BEAT_REQUEST.ToString(), (object) string.Empty));
-                Log4Net.WriteLog("Licensing Timer: Sending HRT_BEAT To Rainbow Dock Server:" + json + " From:" + LicenseHandler_WebSocketClass.webSocketObj._tcpClient.Client.LocalEndPoint.ToString(), LogType.Info);
+                Log4Net.WriteLog("Licensing Timer: Sending HRT_BEAT To Rainbow Dock Server:" + json + " From:" + LicenseHandler_WebSocketClass.LocalEndPoint_Rbw(), LogType.Info);
                 LicenseHandler_WebSocketClass.webSocketObj.Send(json);
               }
             }

@@ -13,7 +13,7 @@ namespace RainbowDockDesktopApp.RainbowAccountHandler
 {
     using RainbowDockDesktopApp.DockClasses;
     using RainbowDockDesktopApp.Lang_Files;
-    using RainbowDockDesktopApp.RbwAPI;
+    using RainbowDockDesktopApp.RandomClasses;
     using Rainbow;
     using Rainbow.Events;
     using Rainbow.Model;

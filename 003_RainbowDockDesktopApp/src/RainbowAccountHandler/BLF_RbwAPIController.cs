@@ -20,6 +20,7 @@ using Rainbow.Events;
 using System.Threading;
 using RainbowDockDesktopApp.Lang_Files;
 using LogApp;
+using Message = Rainbow.Model.Message;
 
 namespace RainbowDockDesktopApp.RainbowAccountHandler
 {

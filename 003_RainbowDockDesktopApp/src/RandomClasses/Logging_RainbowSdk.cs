@@ -59,7 +59,7 @@ namespace RainbowDockDesktopApp.RandomClasses
                     if (xmlContent.InitializeSucceeded == true)
                     {
                         LogManager.Configuration = xmlContent;
-                        LogFactory.Set(new NLogLoggerFactory());
+                        Rainbow.LogFactory.Set(new NLogLoggerFactory());
 
                         return true;
                     }

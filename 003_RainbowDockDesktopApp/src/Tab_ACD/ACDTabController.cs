@@ -12,7 +12,6 @@
  * isloggingOut is set.
  */
 using JsonMessages;
-using JsonMessagesRainbow;
 using LogApp;
 using Newtonsoft.Json;
 using RainbowDockDesktopApp.RainbowAccountHandler;
@@ -297,7 +296,7 @@ namespace RainbowDockDesktopApp.Tab_ACD
                     // A null anywhere along this settings path throws. The catch then leaves the
                     // Rainbow username and password already updated while the app id, secret and
                     // host name keep their previous values.
-                    RainbowAppInfo appInfo = mainSettings.ServerSettingsResponce.RainbowAppInfo_ResponceObj.appInfo_ACD;
+                    JsonMessagesRainbow.RainbowAppInfo appInfo = mainSettings.ServerSettingsResponce.RainbowAppInfo_ResponceObj.appInfo_ACD;
 
                     Rainbow_AppID = appInfo.AppID;
                     Rainbow_AppSecret = appInfo.AppSecret;
@@ -2197,13 +2196,13 @@ namespace RainbowDockDesktopApp.Tab_ACD
             }
         }
 
-        public void vACD_Connection_Handler(object obj)
+        public void vACD_Connection_Handler(object objThreadID)
         {
             try
             {
                 // The token captured at start is compared with the live field on every pass and
                 // once more after the sleeps.
-                long ThreadID = (long)obj;
+                long ThreadID = (long)objThreadID;
 
                 while (ThreadID == vACD_HRT_BEAT_ThreadID)
                 {

@@ -2,9 +2,7 @@
  * Gathers string constants that identify the wallboard statistics cards, referenced by name
  * wherever a card is chosen.
  */
-using LogAppLib;
 using Rainbow;
-using System.Windows.Controls;
 
 namespace RainbowDockDesktopApp.Tab_ACD
 {

@@ -11,7 +11,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using JsonMessages;
-using VCOMConfigData;
 
 namespace RainbowDockDesktopApp.Tab_ACD
 {

@@ -126,7 +126,7 @@ namespace RainbowDockDesktopApp.Tab_ACD {
         /// Main entry for ACD updates: CallState picks one branch, which sets the timer, the icons
         /// and the info lines.
         /// </summary>
-        public void Set_CallInfo_AllLables(string CallerNumber, string QueueName, string CallState, string AgentNum, List<ContactInfo> ListContacts) {
+        public void Set_CallInfo_AllLables(string CallerNumber, string QueueName, string CallState, string AgentNum, List<ContactInfo> ListContacts = null) {
             try {
                 string Unavailable_CallState = "Unavailable";
                 // Flags only a crossing of the Unavailable boundary. From "" to "Available"

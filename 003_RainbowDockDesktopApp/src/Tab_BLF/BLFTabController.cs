@@ -13,7 +13,6 @@ using Newtonsoft.Json;
 using Rainbow.Model;
 using RainbowDockDesktopApp.Main_Data;
 using RainbowDockDesktopApp.RainbowAccountHandler;
-using RainbowDockDesktopApp.Tab_Agents;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -16,12 +16,10 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Threading;
 using System.Reflection;
-using RainbowDockDesktopApp.Tab_Call_Logs;
 using JsonMessagesRainbow;
 using RainbowDockDesktopApp.RandomClasses;
 using Rainbow.DTO;
 using System.Drawing;
-using RainbowDockDesktopApp.RichText;
 using Microsoft.Web.WebView2.WinForms;
 
 namespace RainbowDockDesktopApp.Tab_BLF

@@ -14,6 +14,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using RainbowDockDesktopApp.Tab_CRM.FreshService;
+using RainbowDockDesktopApp.RandomClasses;
 using static RainbowDockDesktopApp.RandomClasses.Constants;
 using static RainbowDockDesktopApp.RandomClasses.Masking;
 using static RainbowDockDesktopApp.RandomClasses.vCallInfo;

@@ -1,5 +1,4 @@
 using LogApp;
-using RainbowDockDesktopApp.MessagesWindows;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,4 +1,3 @@
-using RainbowDockDesktopApp.Return_Messages;
 using System.Windows.Forms;
 using LogApp;
 

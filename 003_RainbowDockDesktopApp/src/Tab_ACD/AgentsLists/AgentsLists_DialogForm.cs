@@ -170,16 +170,16 @@ namespace RainbowDockDesktopApp.Tab_ACD.AgentsLists
 
                 // Exists only in the drop-down. Its GroupNumber "ALL" is the value Load_flp_Queues
                 // tests for, and it has no matching control in controls_Queues.
-                csAgentGroupInfo csAgentGroupInfo_ALL = new csAgentGroupInfo(_Name: "All Queues",
-                                                   _GroupNumber: "ALL",
-                                                   _CurrentCalls: 0,
-                                                   _IsAvailable: false,
-                                                   _Color: "ffffff",
-                                                   _Email: "ALL",
-                                                   _GroupDBID: 0,
-                                                   _NumCallsInQueue: -1,
-                                                   _queueType: QueueTypes.ROUTING_POINT,
-                                                   _queueRoutingKind: RoutingMethods.ORDERED_LIST);
+                csAgentGroupInfo csAgentGroupInfo_ALL = new csAgentGroupInfo("All Queues",
+                                                   "ALL",
+                                                   0,
+                                                   false,
+                                                   "ffffff",
+                                                   "ALL",
+                                                   0,
+                                                   -1,
+                                                   QueueTypes.ROUTING_POINT,
+                                                   RoutingMethods.ORDERED_LIST);
                 QueueInfo queueInfo_ALL = new QueueInfo(csAgentGroupInfo_ALL);
                 QueueInfo_ForDropDown.Add(queueInfo_ALL);
 

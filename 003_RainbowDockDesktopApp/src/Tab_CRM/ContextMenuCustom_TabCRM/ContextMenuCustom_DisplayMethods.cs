@@ -48,9 +48,9 @@ namespace RainbowDockDesktopApp.Tab_CRM.ContextMenuCustom_TabCRM
             {
                 var dataList = new ArrayList();
 
-                // TabSettings_Callstatus and DisplayForm_CallStatus produce the same two options,
+                // MiniTask_CallStatus and DisplayForm_CallStatus produce the same two options,
                 // Connected and Ringing.
-                if (MyName == DropdownName.TabSettings_Callstatus)
+                if (MyName == DropdownName.MiniTask_CallStatus)
                 {
                     dataList.Add(DropdownValues.CallStatus_Connected.ToString());
                     dataList.Add(DropdownValues.CallStatus_Ringing.ToString());
@@ -333,37 +333,5 @@ namespace RainbowDockDesktopApp.Tab_CRM.ContextMenuCustom_TabCRM
         #endregion
     }
 
-    /// <summary>
-    /// Identifies which dropdown a popup instance serves. The names are grouped by the settings
-    /// section they belong to.
-    /// </summary>
-    public enum DropdownName
-    {
-        TabSettings_Callstatus,
-
-        DisplayForm_Type,
-        DisplayForm_CallStatus,
-        DisplayForm_Multiple,
-
-        DisplayOnHangup_Type,
-        DisplayOnHangup_Multiple,
-    }
-
-    /// <summary>
-    /// The ToString names of these members are the keys stored in label Tags, compared against
-    /// selections and mapped to resource text.
-    /// </summary>
-    public enum DropdownValues
-    {
-        Form_Contact,
-        Form_LogCall,
-        Form_NewTicket,
-
-        CallStatus_Ringing,
-        CallStatus_Connected,
-                   
-        FormOpen_Single,
-        FormOpen_Multiple,
-    }
 
 }

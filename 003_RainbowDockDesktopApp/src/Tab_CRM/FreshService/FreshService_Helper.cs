@@ -177,11 +177,11 @@ namespace RainbowDockDesktopApp.Tab_CRM.FreshService
         /// <summary>
         /// Making Fresh service specific Query String URL's.
         /// </summary>
-        public static ArrayList Get_FilterRequesters_URL_List(string DomainURL, string Filter_SubURL, ArrayList Numberstofind)
+        public static List<string> Get_FilterRequesters_URL_List(string DomainURL, string Filter_SubURL, ArrayList Numberstofind)
         {
             // Returns an empty list when Numberstofind is empty, and only the URLs built so far
             // when an exception occurs partway through.
-            ArrayList requesterSearchUrls = new ArrayList();
+            List<string> requesterSearchUrls = new List<string>();
 
             try
             {
