@@ -326,6 +326,8 @@ namespace RainbowDockDesktopApp
                 if (ClearCredentials)
                 {
                     controller.SettingsTab_Controller.SaveMainUser(string.Empty, string.Empty, string.Empty);
+                    // Refills the boxes from the now empty saved user, so the login page shows its hints.
+                    uControl_LoginMain1.Load_Fields();
                 }
 
                 Log4Net.WriteLog("RainbowDock Loggedout.", LogType.ERROR);
@@ -484,7 +486,7 @@ namespace RainbowDockDesktopApp
                 if (string.IsNullOrWhiteSpace(location))
                 {
                     location = this.Location.X + "," + this.Location.Y;
-                    ConfigurationManager.AppSettings["Location"] = location;
+                    this.FormLocation = location;
                 }
 
                 // IsDocked was just set, so dock(false) always runs here.

@@ -60,7 +60,7 @@ namespace RainbowDockDesktopApp.Main_Data
         {
             try
             {
-                string FilePath_AppConfig = System.Configuration.ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).FilePath.ToLower();
+                string FilePath_AppConfig = System.Configuration.ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).FilePath;
 
                 string FilePath_AppConfigTemp = FilePath_AppConfig + ".tmp";
 
@@ -81,7 +81,7 @@ namespace RainbowDockDesktopApp.Main_Data
         {
             try
             {
-                string FilePath_AppConfig = System.Configuration.ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).FilePath.ToLower();
+                string FilePath_AppConfig = System.Configuration.ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).FilePath;
 
                 string FilePath_AppConfigTemp = FilePath_AppConfig + ".tmp";
 
@@ -126,8 +126,8 @@ namespace RainbowDockDesktopApp.Main_Data
         {
             try
             {
-                string FilePath_JsonConfig = FilePath_Json.ToLower();
-                string FilePath_JsonConfigTemp = FilePath_Json.ToLower() + ".tmp";
+                string FilePath_JsonConfig = FilePath_Json;
+                string FilePath_JsonConfigTemp = FilePath_Json + ".tmp";
 
                 if (File.Exists(FilePath_JsonConfigTemp))
                 {
@@ -152,8 +152,8 @@ namespace RainbowDockDesktopApp.Main_Data
         {
             try
             {
-                string FilePath_JsonConfig = Path_Json_File.ToLower().Trim();
-                string FilePath_JsonConfigTemp = Path_Json_File.ToLower().Trim() + ".tmp";
+                string FilePath_JsonConfig = Path_Json_File.Trim();
+                string FilePath_JsonConfigTemp = Path_Json_File.Trim() + ".tmp";
 
                 string JsonContent_OLD = "{}";
 
@@ -228,8 +228,8 @@ namespace RainbowDockDesktopApp.Main_Data
         {
             try
             {
-                string FilePath_XMLConfig = FilePath_XML.ToLower();
-                string FilePath_XMLConfig_Temp = FilePath_XML.ToLower() + ".tmp";
+                string FilePath_XMLConfig = FilePath_XML;
+                string FilePath_XMLConfig_Temp = FilePath_XML + ".tmp";
 
                 if (File.Exists(FilePath_XMLConfig_Temp))
                 {
@@ -253,8 +253,8 @@ namespace RainbowDockDesktopApp.Main_Data
         {
             try
             {
-                string FilePath_XMLConfig = Path_XML.ToLower().Trim();
-                string FilePath_XMLConfig_Temp = Path_XML.ToLower().Trim() + ".tmp";
+                string FilePath_XMLConfig = Path_XML.Trim();
+                string FilePath_XMLConfig_Temp = Path_XML.Trim() + ".tmp";
 
                 if (File.Exists(FilePath_XMLConfig_Temp))
                 {

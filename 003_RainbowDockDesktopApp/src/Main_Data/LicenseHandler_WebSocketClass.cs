@@ -266,7 +266,9 @@ namespace RainbowDockDesktopApp.Main_Data
           this.Websocket_FailedConnection_ToServer();
         string webSocketReason = GenericMethod.GetWebSocket_Reason(e.Reason);
         Log4Net.WriteLog("Websocket connection closed. [ " + webSocketReason + " ]", LogType.Info);
-        if (this.connection != WebSocketConnectionState.Connecting)
+        // Connecting: a reconnect of a broken link failed. Closed: the four login attempts
+        // (primary, primary, secondary, secondary) are used up. Either ends the session.
+        if (this.connection != WebSocketConnectionState.Connecting && this.connection != WebSocketConnectionState.Closed)
           return;
         this.Websocket_FailedConnection();
         string resourcestringsFromResources = ResourceStrings.GetStr_FromResources("MsgStr015");

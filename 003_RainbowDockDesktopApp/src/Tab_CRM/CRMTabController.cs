@@ -219,13 +219,15 @@ namespace RainbowDockDesktopApp.Tab_CRM
         /// <summary>
         /// Turns FormType into a URL type and opens it through a new WebPage_Popup_Controller.
         /// Ringing and connected events use DisplayForm_Option1, and hangup uses
-        /// DisplayForm_Option2. Both receive an empty second argument.
+        /// DisplayForm_Option2. Both receive the id of the contact found for the call, or an empty
+        /// id when none (or more than one) was found.
         /// </summary>
         private void ShowCRMForm(vCallInfo callInfo, string FormType)
         {
             try
             {
                 string SelectedURLType = Get_CRM_UrlType(FormType);
+                string ContactID = CurrentContact != null && CurrentContact.Number_Format_CallEvent == callInfo.OtherParty ? CurrentContact.ContactID : string.Empty;
 
                 if (CRM_Settings.CRM_SelectedCRM == CRM.Freshservice.ToString())
                 {
@@ -235,13 +237,13 @@ namespace RainbowDockDesktopApp.Tab_CRM
                         if (callInfo.CallState == CallState.RINGING || callInfo.CallState == CallState.CONNECTED)
                         {
                             WebPage_Popup_Controller freshManager = new WebPage_Popup_Controller();
-                            freshManager.DisplayForm_Option1(SelectedURLType, string.Empty);
+                            freshManager.DisplayForm_Option1(SelectedURLType, ContactID);
                         }
 
                         if (callInfo.CallState == CallState.HANGUP)
                         {
                             WebPage_Popup_Controller freshManager = new WebPage_Popup_Controller();
-                            freshManager.DisplayForm_Option2(SelectedURLType, string.Empty);
+                            freshManager.DisplayForm_Option2(SelectedURLType, ContactID);
                         }
                     }
                     else
@@ -280,6 +282,8 @@ namespace RainbowDockDesktopApp.Tab_CRM
                     if (CallEventApplyToAgent)
                     {
                         vContactInfo SelectedContact = null;
+                        // An empty list is still sent, so an unknown number shows no contact.
+                        List<vContactInfo> ContactList = new List<vContactInfo>();
 
                         // For example, a call that rings and then connects from the same number
                         // searches the CRM only once, on ringing.
@@ -290,17 +294,20 @@ namespace RainbowDockDesktopApp.Tab_CRM
                         else
                         {
                             ArrayList ContactInfoList = SearchContact_CRM(callInfo.OtherParty);
-                            if (ContactInfoList != null && ContactInfoList.Count > 0)
+                            if (ContactInfoList != null && ContactInfoList.Count == 1)
                             {
-                                // Only the first match is used when several contacts share a
-                                // number. A miss leaves any earlier cached contact unchanged.
+                                // A miss leaves any earlier cached contact unchanged.
                                 SelectedContact = ContactInfoList[0] as vContactInfo;
                                 CurrentContact = SelectedContact;
                             }
+                            else if (ContactInfoList != null && ContactInfoList.Count > 1)
+                            {
+                                // Several contacts share the number: all go to the call card, where
+                                // the agent picks one; none is cached.
+                                ContactList.AddRange((vContactInfo[])ContactInfoList.ToArray(typeof(vContactInfo)));
+                            }
                         }
 
-                        // An empty list is still sent, so an unknown number shows no contact.
-                        List<vContactInfo> ContactList = new List<vContactInfo>();
                         if (SelectedContact != null)
                         {
                             ContactList.Add(SelectedContact);
@@ -433,11 +440,11 @@ namespace RainbowDockDesktopApp.Tab_CRM
                 CRM_PopOutboundCalls = true;
                 CRM_PopInboundCalls = true;
                 CRM_DisplayForm = true;
-                CRM_DisplayForm_Type = DropdownValues.Form_Contact.ToString();
+                CRM_DisplayForm_Type = DropdownValues.Form_NewTicket.ToString();
                 CRM_DisplayForm_CallStatus = DropdownValues.CallStatus_Connected.ToString();
                 CRM_DisplayForm_IsOpenMultiple = DropdownValues.FormOpen_Single.ToString();
                 CRM_DisplayOnHangup = true;
-                CRM_DisplayOnHangup_Type = DropdownValues.Form_Contact.ToString();
+                CRM_DisplayOnHangup_Type = DropdownValues.Form_NewTicket.ToString();
                 CRM_DisplayOnHangup_IsOpenMultiple = DropdownValues.FormOpen_Single.ToString();
 
 

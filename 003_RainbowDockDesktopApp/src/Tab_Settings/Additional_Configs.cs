@@ -16,6 +16,8 @@ namespace RainbowDockDesktopApp.Tab_Settings
                 string strAssemblyPath_ = Directory.GetParent(Application.ExecutablePath).ToString();
                 char x = Path.DirectorySeparatorChar;
                 strFileName = strAssemblyPath_ + x + "Configs";
+                // The CRM settings and FreshService.config are written here, so the folder must exist.
+                Directory.CreateDirectory(strFileName);
             }
             catch (Exception ex)
             {

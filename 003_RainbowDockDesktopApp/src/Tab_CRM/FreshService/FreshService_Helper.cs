@@ -187,7 +187,9 @@ namespace RainbowDockDesktopApp.Tab_CRM.FreshService
             {
                 // Every URL starts from this template, and only its placeholder text is replaced
                 // by the quoted query.
-                string SearchGetURL = DomainURL + Filter_SubURL;
+                // The domain is normalised first, so "mycompany.freshservice.com" or a trailing '/' still
+                // gives a valid URL.
+                string SearchGetURL = SetURIScheme(DomainURL) + Filter_SubURL;
                 ArrayList _SearchFields = GetArrayList_SearchFields();   // ["work_phone_number", "mobile_phone_number"];  
 
                 string QureyString = string.Empty;
@@ -229,7 +231,7 @@ namespace RainbowDockDesktopApp.Tab_CRM.FreshService
                             QureyStringTMP = ReplaceTo_HexEscape(QureyStringTMP);
                             QureyStringTMP = "\"" + QureyStringTMP + "\"";
 
-                            string _SearchGetURL = SearchGetURL.Replace("[QUREY]", QureyStringTMP);
+                            string _SearchGetURL = SearchGetURL.Replace("[QUERY]", QureyStringTMP);
                             requesterSearchUrls.Add(_SearchGetURL);
 
                             LogApp.Log4Net.WriteLog("FreshService: Search URL Created: [ " + _SearchGetURL + " ]. Qurey.Length + QureyLength_1Num > 512.", LogType.Info);
