@@ -833,7 +833,7 @@ namespace RainbowDockDesktopApp
                     if (sender != null)
                         objhelper.RiseLocationChangedEvent(12345);
                 }
-                else if (objhelper.isRainbowFound)
+                else if (objhelper != null && objhelper.isRainbowFound)
                 {
                     objhelper.isRainBowRunning();
                 }
@@ -877,7 +877,7 @@ namespace RainbowDockDesktopApp
             {
                 SizeLocationChange_OpacityForm();
 
-                var rainbow_running = objhelper.isRainBowRunning();
+                var rainbow_running = objhelper != null && objhelper.isRainBowRunning();
 
                 if (IsDocked
                     && isLocationChangedByRainBow == false
@@ -1473,7 +1473,9 @@ namespace RainbowDockDesktopApp
                     Stop_DockingHelper();
                     this.Hide();
                 }
-                else
+                // Application.Exit below raises this event again (on Mono it recursed for ever);
+                // the exit work runs once.
+                else if (!isCloseAllCalled)
                 {
                     try
                     {

@@ -87,7 +87,8 @@ namespace RainbowDockDesktopApp
         
         public static void StartupNextInstanceEventHandler(object sender, StartupNextInstanceEventArgs e)
         {
-           
+            // Runs in this (first) instance; the second start has handed its arguments over and ended.
+            Log4Net.WriteLog("Application started again, handed over: [ " + string.Join(" ", e.CommandLine) + " ]", LogType.Info);
         }
     }
 }

@@ -728,6 +728,7 @@ namespace RainbowDockDesktopApp
 
                 Stop_LicenseHandler();
                 ACDTab_Controller.CloseAll_ACDTab();
+                BLFTab_Controller.CloseAll_BLFTab();
                 formMain.uControl_LoginMain1.SetControlsForLogin(false);
 
 

@@ -518,6 +518,7 @@ namespace Rainbow
                     callback?.Invoke(Results.Fail<bool>("Not connected"));
                     return;
                 }
+                lock (Cloud.Sync) app.User.Nomadic = status;
                 callback?.Invoke(Results.Ok(true));
                 NomadicStatusUpdated?.Invoke(this, new NomadicStatusEventArgs { NomadicStatus = status });
             });

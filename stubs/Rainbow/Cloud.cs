@@ -115,6 +115,8 @@ namespace RainbowStandIn
         [JsonIgnore] public string Jid;
         [JsonIgnore] public bool NetworkDown;
         [JsonIgnore] public string LastPhoneState;
+        /// <summary>Last nomadic setting made by one of the user's sessions.</summary>
+        [JsonIgnore] public NomadicStatus Nomadic;
         [JsonIgnore] public List<KeyValuePair<string, string>> Inbox = new List<KeyValuePair<string, string>>();
 
         /// <summary>The PBX extension (IsFromSystem + InternalNumber), else the first number.</summary>

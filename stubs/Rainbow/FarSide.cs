@@ -138,6 +138,20 @@ namespace RainbowStandIn
             Cloud.SetPresence(User(login), level, details);
         }
 
+        /// <summary>The user's presence as "level" or "level|details" (e.g. "dnd|presentation").</summary>
+        public static string PresenceOf(string login)
+        {
+            Account a = User(login);
+            lock (Cloud.Sync) return a.Details == "" ? a.Presence : a.Presence + "|" + a.Details;
+        }
+
+        /// <summary>Where the user's calls last were routed by a nomadic setting: "computer", a number, "office" when deactivated; null if never set.</summary>
+        public static string NomadicOf(string login)
+        {
+            Account a = User(login);
+            lock (Cloud.Sync) return a.Nomadic == null ? null : !a.Nomadic.FeatureActivated ? "office" : a.Nomadic.Destination;
+        }
+
         /// <summary>
         /// A message from the user to toLogin: asAck=true raises AckMessageReceived in the target's
         /// sessions (their answers raise Peers.AckAnswered); false is a plain instant message (the panel

@@ -9,6 +9,7 @@ using JsonMessagesRainbow;
 using RainbowDock.Tests.Support;
 using RainbowDockDesktopApp;
 using RainbowDockDesktopApp.Main_Data;
+using RainbowDockDesktopApp.RainbowAccountHandler;
 using RainbowDockDesktopApp.RandomClasses;
 using RainbowDockDesktopApp.Tab_ACD;
 using RainbowStandIn;
@@ -40,6 +41,7 @@ namespace RainbowDock.Tests.ACD
         public AcdSession(bool desktopClientRunning = true, Action<VacdServer> serverSetup = null)
         {
             FarSide.Reset();
+            ClearServerMessages();
             folder = Path.Combine(Path.GetTempPath(), "acd-test-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             if (desktopClientRunning)
@@ -103,19 +105,101 @@ namespace RainbowDock.Tests.ACD
             return Ui.Until(() => Acd.RainbowAgent_LoggedIn && Acd.Current_State == "Unavailable" && Panel.Visible, ms);
         }
 
-        /// <summary>Text of the message box the panel shows now (and closes it), or null if none opens in time.</summary>
+        /// <summary>The message box the panel shows (Mono's MessageBoxForm), once it is open.</summary>
+        public Form MessageBox(int ms = 20000)
+        {
+            Form box = null;
+            Ui.Until(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null, ms);
+            Assert.True(box != null, "no message box");
+            return box;
+        }
+
+        public static string MessageText(Form box)
+        {
+            return Ui.Run(() => Reflect.Field<string>(box, "msgbox_text"));
+        }
+
+        /// <summary>Text of the message box the panel shows, which is then closed with OK.</summary>
         public string TakeMessageBox(int ms = 20000)
         {
-            string text = null;
-            Ui.Until(() =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-                if (box == null) return false;
-                text = Reflect.Field<string>(box, "msgbox_text");
-                box.Close();
-                return true;
-            }, ms);
+            Form box = MessageBox(ms);
+            string text = MessageText(box);
+            Ui.Run(() => box.DialogResult = DialogResult.OK);
             return text;
+        }
+
+        /// <summary>The Enter key, as the form (KeyPreview) receives it.</summary>
+        public void PressEnter()
+        {
+            Ui.Run(() => Handler(Form, "FormMain_KeyPress").Invoke(Form, new object[] { Form, new KeyPressEventArgs('\r') }));
+        }
+
+        /// <summary>The reconnect banner, once the form has made one.</summary>
+        public Label Banner { get { return Ui.Run(() => Reflect.Field<Label>(Form, "messageBanner")); } }
+
+        /// <summary>Runs a control's own event handler (e.g. a label's Click) on the UI thread and waits for it.</summary>
+        public static void Click(object control, string handler)
+        {
+            Ui.Run(() => Handler(control, handler).Invoke(control, new object[] { null, EventArgs.Empty }));
+        }
+
+        /// <summary>Posts a click whose handler opens a modal dialog, without waiting for it.</summary>
+        public void ClickLater(object control, string handler)
+        {
+            Ui.Run(() => Form.BeginInvoke((MethodInvoker)(() => Handler(control, handler).Invoke(control, new object[] { null, EventArgs.Empty }))));
+        }
+
+        private static System.Reflection.MethodInfo Handler(object control, string handler)
+        {
+            return control.GetType().GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
+        }
+
+        /// <summary>The open dialog of that type, once it is shown.</summary>
+        public static T Dialog<T>(int ms = 10000) where T : Form
+        {
+            T dialog = null;
+            Ui.Until(() => (dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible)) != null, ms);
+            Assert.True(dialog != null, typeof(T).Name + " did not open");
+            return dialog;
+        }
+
+        /// <summary>Requests of that type the contact-centre server received from the agent.</summary>
+        public int Received(string type, Func<VacdMessage, bool> where = null)
+        {
+            for (int i = 0; ; i++)
+            {
+                try { return Server.Received.ToArray().Count(m => m.Type == type && (where == null || where(m))); }
+                catch (ArgumentException) when (i < 5) { }
+            }
+        }
+
+        public string CardStatus { get { return Ui.Run(() => Reflect.Field<UControl_CallStatus>(Panel, "uControl_CallStatus1").lbl_CallStatus.Text); } }
+
+        public string[] CardLines
+        {
+            get
+            {
+                return Ui.Run(() =>
+                {
+                    var card = Reflect.Field<UControl_CallStatus>(Panel, "uControl_CallStatus1");
+                    return new[] { card.lbl_Line01.Text, card.lbl_Line02.Text, card.lbl_Line03.Text };
+                });
+            }
+        }
+
+        /// <summary>When ACD_SHOTS names a folder (tries by hand), saves a screenshot of the screen there.</summary>
+        public void Shot(string name)
+        {
+            string dir = Environment.GetEnvironmentVariable("ACD_SHOTS");
+            if (string.IsNullOrEmpty(dir)) return;
+            Ui.Run(() => Application.DoEvents());
+            Process.Start("import", "-window root " + Path.Combine(dir, name + ".png")).WaitForExit();
+        }
+
+        /// <summary>The panel's queue of received server messages is static: this process's earlier sessions must not feed the next test.</summary>
+        private static void ClearServerMessages()
+        {
+            lock (ACD_RbwAPI_ClientAccount.objQueue) ACD_RbwAPI_ClientAccount.objQueue.Clear();
         }
 
         public void Dispose()
@@ -130,10 +214,12 @@ namespace RainbowDock.Tests.ACD
             }
             catch (Exception) { }
             Acd.Stop_vACD_HRT_BEAT();
+            System.Threading.Thread.Sleep(300);
             Ui.Run(() => Form.Dispose());
             Server.Dispose();
             Dock.Stop();
             FarSide.Reset();
+            ClearServerMessages();
             if (rainbowProcess != null)
             {
                 rainbowProcess.Kill();

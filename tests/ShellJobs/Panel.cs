@@ -36,7 +36,7 @@ namespace RainbowDock.Tests.ShellJobs
         {
             configCopy = Path.GetTempFileName();
             File.Copy(ConfigSaveClass.ConfigPath, configCopy, true);
-            ConfigurationManager.RefreshSection("appSettings");
+            ReloadConfig();
             if (startServer)
             {
                 dataFile = Path.GetTempFileName();
@@ -61,6 +61,28 @@ namespace RainbowDock.Tests.ShellJobs
             });
             if (!Ui.Until(() => FormMain.controller.mainSettings.CurrentTab == Tabs.Home && Form.uControl_Home1.Visible, 20000))
                 throw new Exception("login did not reach Home");
+            // the login thread saves the user and enables the tray Logout after showing Home
+            var logout = Reflect.Field<ToolStripMenuItem>(Form, "menuItem_Logout");
+            if (!Ui.Until(() => logout.Enabled, 10000))
+                throw new Exception("login did not finish");
+        }
+
+        /// <summary>A value as saved in the panel's config file now (the configuration classes cache it).</summary>
+        public static string Saved(string key)
+        {
+            return ConfigSaveClass.GetAllKeys(ConfigSaveClass.ConfigPath)[key].Value;
+        }
+
+        /// <summary>
+        /// Makes ConfigurationManager read the config file again, as a new process does (Mono's
+        /// RefreshSection keeps the loaded file, so its cached configuration is dropped too).
+        /// </summary>
+        public static void ReloadConfig()
+        {
+            ConfigurationManager.RefreshSection("appSettings");
+            object system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic)?.GetValue(null);
+            FieldInfo cfg = system?.GetType().GetField("cfg", BindingFlags.Instance | BindingFlags.NonPublic);
+            if (cfg != null) cfg.SetValue(system, null);
         }
 
         public T Field<T>(string name) { return Reflect.Field<T>(Form, name); }
@@ -113,7 +135,7 @@ namespace RainbowDock.Tests.ShellJobs
                 File.Copy(configCopy, ConfigSaveClass.ConfigPath, true);
                 File.Delete(configCopy);
                 if (dataFile != null) File.Delete(dataFile);
-                ConfigurationManager.RefreshSection("appSettings");
+                ReloadConfig();
                 RainbowStandIn.FarSide.Reset();
             }
         }

@@ -89,11 +89,25 @@ namespace RainbowDockDesktopApp.Main_Data
                 {
                     try
                     {
-                        foreach (KeyValueConfigurationElement _element in ConfigSaveClass.GetAllKeys(FilePath_AppConfigTemp))
+                        KeyValueConfigurationCollection _elements = ConfigSaveClass.GetAllKeys(FilePath_AppConfigTemp);
+                        foreach (KeyValueConfigurationElement _element in _elements)
                         {
                             try
                             {
                                 ConfigSaveClass.UpdateSetting(_element.Key, _element.Value);
+                            }
+                            catch (Exception ex)
+                            {
+                                LogApp.Log4Net.WriteLog(ex.ToString(), LogApp.LogType.ERROR);
+                            }
+                        }
+                        // Each UpdateSetting saves the whole file, and Mono writes an empty value
+                        // without its value attribute (read back as a missing key); the plain XML
+                        // writes after all of them leave every value in place.
+                        foreach (KeyValueConfigurationElement _element in _elements)
+                        {
+                            try
+                            {
                                 ConfigSaveClass.SaveSetting(_element.Key, _element.Value);
                             }
                             catch (Exception ex)

@@ -301,7 +301,9 @@ namespace RainbowDockDesktopApp.Main_Data
             {
                 using (WebClient webClient = new WebClient())
                 {
-                    string version = new StreamReader(webClient.OpenRead(_VersionFilePath)).ReadToEnd();
+                    // DownloadString closes the response; an open one held its connection, and the
+                    // third check waited for ever.
+                    string version = webClient.DownloadString(_VersionFilePath);
                     LogApp.Log4Net.WriteLog("Version File Path: [ " + _VersionFilePath + " ] File Content: [ " + version + " ]", LogApp.LogType.ERROR);
 
                     myVersion = ParseVersion(version);

@@ -188,6 +188,8 @@ namespace RainbowDockDesktopApp.Main_Data
         }
         else if (csJsonObject.Type == JsonRequests.HRT_BEAT_REQUEST.ToString())
           this.LastTime_HRT_BEAT_Received = DateTime.Now;
+        else if (csJsonObject.Type == JsonRequests.USERSETTINGS.ToString())
+          this.csController_Parent.Set_AllUsersSettings_FromServer(JsonConvert.DeserializeObject<System.Collections.Hashtable>(csJsonObject.Value.ToString()));
         else if (csJsonObject.Type.StartsWith("BLF"))
         {
           // Any type that starts with "BLF" goes whole to the BLF tab controller, reached through

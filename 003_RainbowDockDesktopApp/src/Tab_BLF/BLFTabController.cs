@@ -113,8 +113,8 @@ namespace RainbowDockDesktopApp.Tab_BLF
         }
 
         /// <summary>
-        /// All four steps share one try block; before the first settings reply blf_RbwAPI is null,
-        /// so the logout throws and calls, list and title are not cleared.
+        /// All four steps share one try block; before the first settings reply blf_RbwAPI is null
+        /// and the logout is skipped.
         /// </summary>
         public void CloseAll_BLFTab()
         {
@@ -122,7 +122,7 @@ namespace RainbowDockDesktopApp.Tab_BLF
             {
                 Log4Net.WriteLog("CloseAll_BLFTab", LogType.DEBUG);
 
-                blf_RbwAPI.LogoutRainbow();
+                blf_RbwAPI?.LogoutRainbow();
                 bLF_Calls_Controller.ClearAllCalls();
 
                 controller.formMain.uControl_BLF1.ClearData_UserControl();
@@ -183,7 +183,8 @@ namespace RainbowDockDesktopApp.Tab_BLF
                     this.Rainbow_Username = mainSettings.Username_Main;
                     this.Rainbow_Password = mainSettings.Password_Main;
 
-                    var tmp_appInfo = new RainbowAppInfo();
+                    // The app info the dock login received, as the dock session uses it.
+                    var tmp_appInfo = mainSettings.ServerSettingsResponce.RainbowAppInfo_ResponceObj.appInfo_Dock;
                     Rainbow_AppID = tmp_appInfo.AppID;
                     Rainbow_AppSecret = tmp_appInfo.AppSecret;
                     Rainbow_Hostname = tmp_appInfo.Hostname;
@@ -228,7 +229,7 @@ namespace RainbowDockDesktopApp.Tab_BLF
             try
             {
                 //If Websocket messageReceived is for account details
-                if (objMessage.Type == JsonRequests.BLF_GET_APPSETTINGS.ToString())
+                if (objMessage.Type == JsonRequests.BLF_GET_APPSETTINGS.ToString() || objMessage.Type == JsonRequests.BLF_GET_APPSETTINGS_RESPONCE.ToString())
                 {
                     var tmpSetting = JsonConvert.DeserializeObject<UserSettings>(objMessage.Value.ToString());
                     // Replaces the whole settings object, so copies taken earlier keep the old

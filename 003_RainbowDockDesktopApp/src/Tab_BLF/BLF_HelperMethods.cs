@@ -77,8 +77,7 @@ namespace RainbowDockDesktopApp.Tab_BLF
             return IsFound;
         }
         /// <summary>
-        /// Keeps users whose DisplayName or phonePbx contains KeyWord. Only the stored values are
-        /// lowercased, so a keyword with capitals never matches; KeyWord must arrive in lowercase.
+        /// Keeps users whose DisplayName or phonePbx contains KeyWord, ignoring case.
         /// </summary>
         public static List<BLFGroupEntity> Fiter_Contacts_KeyWord(UserSettings user_Settings, string KeyWord)
         {
@@ -94,7 +93,7 @@ namespace RainbowDockDesktopApp.Tab_BLF
                 {
                     // A user whose DisplayName or phonePbx is null throws here. The catch then
                     // returns an empty list, although the groups already processed stay filtered.
-                    g.BLFGroupUsers = g.BLFGroupUsers.Where(x => x != null && (x.DisplayName.ToLower().Contains(KeyWord) || x.phonePbx.ToLower().Contains(KeyWord))).ToList();
+                    g.BLFGroupUsers = g.BLFGroupUsers.Where(x => x != null && (x.DisplayName.ToLower().Contains(KeyWord.ToLower()) || x.phonePbx.ToLower().Contains(KeyWord.ToLower()))).ToList();
                 }
                 l_Groups = new List<BLFGroupEntity>(bCopy);
             }

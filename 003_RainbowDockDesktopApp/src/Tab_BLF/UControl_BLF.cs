@@ -88,12 +88,12 @@ namespace RainbowDockDesktopApp.Tab_BLF
             catch (Exception ex) { LogApp.Log4Net.WriteLog(ex.ToString(), LogApp.LogType.FATAL); }
         }
         /// <summary>
-        /// Call only one time
+        /// Runs on every login
         /// </summary>
         public void SetInitials()
         {
-            // Initialize_CallInfos attaches handlers with +=, so a second call would subscribe
-            // them twice and each mouse-down would select and start a drag twice. The steps are:
+            // Initialize_CallInfos detaches its handlers before attaching them, so a second call
+            // does not subscribe them twice. The steps are:
             // hide the message row, set placeholders, set tooltips and the Idle button state,
             // force the call rows hidden, and finally hook the two call slots.
             try
@@ -433,8 +433,10 @@ namespace RainbowDockDesktopApp.Tab_BLF
             try
             {
                 //UC_CallInfo1
+                uControl_CallInfo1.UC_CallInfo_MouseDown -= new EventHandler(UC_CallInfo1_MouseDown);
                 uControl_CallInfo1.UC_CallInfo_MouseDown += new EventHandler(UC_CallInfo1_MouseDown);
                 //UC_CallInfo2
+                uControl_CallInfo2.UC_CallInfo_MouseDown -= new EventHandler(UC_CallInfo2_MouseDown);
                 uControl_CallInfo2.UC_CallInfo_MouseDown += new EventHandler(UC_CallInfo2_MouseDown);
             }
             catch (Exception ex) { LogApp.Log4Net.WriteLog(ex.ToString(), LogApp.LogType.FATAL); }

@@ -592,7 +592,7 @@ namespace RainbowDockDesktopApp.Tab_BLF
                     // Settings are keyed by Username, not by id.
                     if (AllUsersSettings.Contains(bLFUser.Username))
                     {
-                        Rbw_UserSetting userSetting = (Rbw_UserSetting)AllUsersSettings[bLFUser.Username];
+                        Rbw_UserSetting userSetting = JsonConvert.DeserializeObject<Rbw_UserSetting>(AllUsersSettings[bLFUser.Username].ToString());
                         // The setting holds forwarding as a JSON string, which is deserialized on
                         // every pass.
                         Rainbow.Model.CallForwardStatus callForward_Status = JsonConvert.DeserializeObject<Rainbow.Model.CallForwardStatus>(userSetting.CallForward_Status);
@@ -645,7 +645,7 @@ namespace RainbowDockDesktopApp.Tab_BLF
                 bool isAnyChange = true;//init with true, not to skip check//
                 if (AllUsersSettings.Contains(bLFUser.Username))
                 {
-                    Rbw_UserSetting updatedUserSetting = (Rbw_UserSetting)AllUsersSettings[bLFUser.Username];
+                    Rbw_UserSetting updatedUserSetting = JsonConvert.DeserializeObject<Rbw_UserSetting>(AllUsersSettings[bLFUser.Username].ToString());
                     // An ordinal comparison of the JSON texts, so the same values written with
                     // different spacing or key order still count as changed.
                     if (curentuserSetting != null && (curentuserSetting.CallForward_Status == updatedUserSetting.CallForward_Status))
