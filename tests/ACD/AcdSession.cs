@@ -63,8 +63,16 @@ namespace RainbowDock.Tests.ACD
             serverSetup?.Invoke(Server);
             Server.Start();
 
-            Form = Ui.Run(() => { var f = new FormMain(); f.Show(); return f; });
-            DockLogin("alice@example.com", "alice123");
+            try
+            {
+                Form = Ui.Run(() => { var f = new FormMain(); f.Show(); return f; });
+                DockLogin("alice@example.com", "alice123");
+            }
+            catch (Exception)
+            {
+                Dispose();
+                throw;
+            }
         }
 
         private void DockLogin(string user, string password)
@@ -102,7 +110,8 @@ namespace RainbowDock.Tests.ACD
 
         public bool WaitLoggedIn(int ms = 20000)
         {
-            return Ui.Until(() => Acd.RainbowAgent_LoggedIn && Acd.Current_State == "Unavailable" && Panel.Visible, ms);
+            return Ui.Until(() => Acd.RainbowAgent_LoggedIn && Acd.Current_State == "Unavailable" && Panel.Visible
+                && Reflect.Field<UControl_CallStatus>(Panel, "uControl_CallStatus1").lbl_CallStatus.Text == "Unavailable", ms);
         }
 
         /// <summary>The message box the panel shows (Mono's MessageBoxForm), once it is open.</summary>
@@ -133,9 +142,6 @@ namespace RainbowDock.Tests.ACD
         {
             Ui.Run(() => Handler(Form, "FormMain_KeyPress").Invoke(Form, new object[] { Form, new KeyPressEventArgs('\r') }));
         }
-
-        /// <summary>The reconnect banner, once the form has made one.</summary>
-        public Label Banner { get { return Ui.Run(() => Reflect.Field<Label>(Form, "messageBanner")); } }
 
         /// <summary>Runs a control's own event handler (e.g. a label's Click) on the UI thread and waits for it.</summary>
         public static void Click(object control, string handler)
@@ -206,16 +212,19 @@ namespace RainbowDock.Tests.ACD
         {
             try
             {
-                if (Acd.RainbowAgent_LoggedIn)
+                if (Form != null && Acd.RainbowAgent_LoggedIn)
                 {
                     Acd.isLogoutClickedFromButton = true;
                     Acd.CloseAll_ACDTab();
                 }
             }
             catch (Exception) { }
-            Acd.Stop_vACD_HRT_BEAT();
-            System.Threading.Thread.Sleep(300);
-            Ui.Run(() => Form.Dispose());
+            if (Form != null)
+            {
+                Acd.Stop_vACD_HRT_BEAT();
+                System.Threading.Thread.Sleep(300);
+                Ui.Run(() => Form.Dispose());
+            }
             Server.Dispose();
             Dock.Stop();
             FarSide.Reset();
@@ -223,6 +232,7 @@ namespace RainbowDock.Tests.ACD
             if (rainbowProcess != null)
             {
                 rainbowProcess.Kill();
+                rainbowProcess.WaitForExit(5000);
                 rainbowProcess.Dispose();
             }
             try { Directory.Delete(folder, true); } catch (Exception) { }

@@ -468,9 +468,9 @@ namespace RainbowDockDesktopApp.Tab_ACD {
 
         //CRM
         public void CRM_Contact_Apply(string CallState, string AgentState, List<vContactInfo> ContactList) {
-            // Applies a CRM lookup. While a CRM call is ringing or connected, the first contact
-            // fills the lines and enables copying. Otherwise the contact is dropped and the idle
-            // or unavailable lines come back.
+            // Applies a CRM lookup. While a CRM call is ringing or connected, one contact fills
+            // the lines and enables copying, several are offered in the contacts popup. Otherwise
+            // the contact is dropped and the idle or unavailable lines come back.
             try {
                 if (CallState == Tab_CRM.CallState.RINGING.ToString() || CallState == Tab_CRM.CallState.CONNECTED.ToString()) {
                     if (ContactList != null && ContactList.Count > 1) {
