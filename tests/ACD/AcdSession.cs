@@ -53,18 +53,18 @@ namespace RainbowDock.Tests.ACD
                 rainbowProcess = Process.Start(new ProcessStartInfo(exe, "600") { UseShellExecute = false });
             }
 
-            string data = Path.Combine(folder, "dockserver.json");
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dockserver.json"), data);
-            Dock = new DockServerHost();
-            Dock.Start("127.0.0.1", int.Parse(ConfigurationManager.AppSettings["DockServerPort_Primary"]), data);
-
-            Server = new VacdServer();
-            Server.WrapUpSeconds = 5;
-            serverSetup?.Invoke(Server);
-            Server.Start();
-
             try
             {
+                string data = Path.Combine(folder, "dockserver.json");
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dockserver.json"), data);
+                Dock = new DockServerHost();
+                Dock.Start("127.0.0.1", int.Parse(ConfigurationManager.AppSettings["DockServerPort_Primary"]), data);
+
+                Server = new VacdServer();
+                Server.WrapUpSeconds = 5;
+                serverSetup?.Invoke(Server);
+                Server.Start();
+
                 Form = Ui.Run(() => { var f = new FormMain(); f.Show(); return f; });
                 DockLogin("alice@example.com", "alice123");
             }
@@ -225,8 +225,8 @@ namespace RainbowDock.Tests.ACD
                 System.Threading.Thread.Sleep(300);
                 Ui.Run(() => Form.Dispose());
             }
-            Server.Dispose();
-            Dock.Stop();
+            Server?.Dispose();
+            try { Dock?.Stop(); } catch (Exception) { }
             FarSide.Reset();
             ClearServerMessages();
             if (rainbowProcess != null)
