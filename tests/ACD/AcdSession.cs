@@ -40,6 +40,7 @@ namespace RainbowDock.Tests.ACD
 
         public AcdSession(bool desktopClientRunning = true, Action<VacdServer> serverSetup = null)
         {
+            PanelState.Reset();
             FarSide.Reset();
             ClearServerMessages();
             folder = Path.Combine(Path.GetTempPath(), "acd-test-" + Guid.NewGuid().ToString("N"));

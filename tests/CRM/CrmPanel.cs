@@ -33,6 +33,7 @@ namespace RainbowDock.Tests.CRM
 
         public CrmPanel()
         {
+            PanelState.Reset();
             settingsBefore = File.Exists(settingsFile) ? File.ReadAllText(settingsFile) : null;
             FreshService.Start(BaseUrl + "/", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "freshservice.json"), FreshServiceHost.DefaultApiKey);
             Form = Ui.Run(() => { var f = new FormMain(); f.Show(); return f; });

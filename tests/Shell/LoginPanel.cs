@@ -36,6 +36,7 @@ namespace RainbowDock.Tests.Shell
         /// <summary>Starts the dock server unless told not to; with show false no form is built yet.</summary>
         public LoginPanel(bool startServer = true, bool show = true)
         {
+            PanelState.Reset();
             configCopy = Path.GetTempFileName();
             File.Copy(ConfigSaveClass.ConfigPath, configCopy, true);
             readConfigCopy = Path.GetTempFileName();

@@ -118,7 +118,8 @@ namespace RainbowDock.Tests.Shell
                 {
                     panel.TypeAndLogin("alice@example.com", "alice123");
                     Assert.True(panel.AtHome());
-                    Assert.Equal("alice@example.com", LoginPanel.Saved("Username_Main"));
+                    // the login thread saves the user just after showing Home
+                    Assert.True(Ui.Until(() => LoginPanel.Saved("Username_Main") == "alice@example.com"));
                     Assert.NotNull(Socket());
 
                     Ui.Run(logout);

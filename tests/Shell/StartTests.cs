@@ -12,6 +12,7 @@ namespace RainbowDock.Tests.Shell
         [Fact]
         public void Panel_StartsOnTheLoginPage_WithTextsFromTheLanguageFile()
         {
+            PanelState.Reset();
             FormMain form = Ui.Run(() => { var f = new FormMain(); f.Show(); return f; });
             try
             {
@@ -28,6 +29,7 @@ namespace RainbowDock.Tests.Shell
         [Fact]
         public void Login_WithEmptyFields_ShowsTheFillTheFieldsMessage()
         {
+            PanelState.Reset();
             FormMain form = Ui.Run(() => { var f = new FormMain(); f.Show(); return f; });
             try
             {

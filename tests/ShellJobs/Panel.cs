@@ -34,6 +34,7 @@ namespace RainbowDock.Tests.ShellJobs
 
         public Panel(bool startServer = true)
         {
+            PanelState.Reset();
             configCopy = Path.GetTempFileName();
             File.Copy(ConfigSaveClass.ConfigPath, configCopy, true);
             ReloadConfig();
@@ -79,10 +80,7 @@ namespace RainbowDock.Tests.ShellJobs
         /// </summary>
         public static void ReloadConfig()
         {
-            ConfigurationManager.RefreshSection("appSettings");
-            object system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic)?.GetValue(null);
-            FieldInfo cfg = system?.GetType().GetField("cfg", BindingFlags.Instance | BindingFlags.NonPublic);
-            if (cfg != null) cfg.SetValue(system, null);
+            PanelState.ReloadConfig();
         }
 
         public T Field<T>(string name) { return Reflect.Field<T>(Form, name); }
