@@ -213,17 +213,21 @@ namespace Rainbow
             if (!Disposed) InitializationPerformed?.Invoke(this, EventArgs.Empty);
         }
 
-        /// <summary>Leaves the cloud and raises "disconnected" (also when Dispose follows at once).</summary>
+        /// <summary>
+        /// Leaves the cloud and raises "disconnected" (also when Dispose follows at once); a session
+        /// that is not connected (the network was lost) has nothing to disconnect and raises nothing.
+        /// </summary>
         public void Logout(Action<SdkResult<bool>> callback = null)
         {
             if (Disposed) return;
+            bool wasConnected = initialized;
             Interlocked.Increment(ref generation);
             autoReconnection.Stop("logout");
             Cloud.Leave(this);
             initialized = false;
             Lane.Events.Post(() =>
             {
-                RaiseStateNow("disconnected", "logout", null);
+                if (wasConnected) RaiseStateNow("disconnected", "logout", null);
                 callback?.Invoke(Results.Ok(true));
             });
         }
