@@ -2,24 +2,32 @@ using System;
 using System.Configuration;
 using System.IO;
 using System.Reflection;
+using System.Xml;
 
 namespace RainbowDock.Tests.Support
 {
     /// <summary>
     /// The panel keeps its settings in the config file that ConfigurationManager reads (here the test
-    /// assembly's). Every test that builds a panel starts from that file as the run found it, so what
-    /// one test saved (a user, a language) cannot leak into the next.
+    /// assembly's). Every test that builds a panel starts from the settings the program ships
+    /// (RainbowDock.exe.config beside the tests), so what one test saved (a user, a language) cannot
+    /// leak into the next.
     /// </summary>
     public static class PanelState
     {
-        private static string pristine;
-
         public static string ConfigFile { get { return AppDomain.CurrentDomain.SetupInformation.ConfigurationFile; } }
 
         public static void Reset()
         {
-            if (pristine == null) pristine = File.ReadAllText(ConfigFile);
-            else File.WriteAllText(ConfigFile, pristine);
+            var shipped = new XmlDocument();
+            shipped.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RainbowDock.exe.config"));
+            var config = new XmlDocument();
+            config.Load(ConfigFile);
+            foreach (string section in new[] { "appSettings", "userSettings" })
+            {
+                XmlNode now = config.DocumentElement.SelectSingleNode(section);
+                now.ParentNode.ReplaceChild(config.ImportNode(shipped.DocumentElement.SelectSingleNode(section), true), now);
+            }
+            config.Save(ConfigFile);
             File.Delete(ConfigFile + ".tmp");
             ReloadConfig();
         }
