@@ -184,6 +184,12 @@ namespace RainbowStandIn
             }
         }
 
+        /// <summary>Changes the user's password, as an administrator would: sessions stay signed in, later logins need the new one.</summary>
+        public static void SetPassword(string login, string password)
+        {
+            lock (Cloud.Sync) User(login).Password = password;
+        }
+
         /// <summary>
         /// Cuts the user's network: its sessions get "disconnected" (with SdkError.HttpStatusCode =
         /// httpStatus when it is not 0; 401/403/404/406/409 are permanent failures) and logins fail

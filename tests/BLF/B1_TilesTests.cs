@@ -25,7 +25,7 @@ namespace RainbowDock.Tests.BLF
                 Assert.Equal("Bob Brown", Ui.Run(() => BlfPanel.Label(p.Tile("bob@example.com"), "lbl_ExtName")));
                 Assert.True(Ui.Until(() => Lamp(p, "bob@example.com") == "Available" && Dot(p, "bob@example.com") == Color.FromArgb(131, 193, 127)));
                 Assert.True(Ui.Until(() => Lamp(p, "carol@example.com") == "Busy On Rainbow Client"));
-                Assert.Equal("Rainbow Dock - 2001", Ui.Run(() => p.Form.Text));
+                Assert.True(Ui.Until(() => p.Form.Text == "Rainbow Dock - 2001"));
 
                 FarSide.SetPresence("bob@example.com", "away");
                 Assert.True(Ui.Until(() => Dot(p, "bob@example.com") == Color.FromArgb(252, 185, 1)));

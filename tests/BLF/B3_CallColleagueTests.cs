@@ -28,7 +28,7 @@ namespace RainbowDock.Tests.BLF
             {
                 p.Login();
                 var bob = Ui.Run(() => p.Tile("bob@example.com"));
-                Assert.True(Ui.Until(() => B1_TilesTests.Lamp(p, "bob@example.com") == "Available"));
+                Assert.True(Ui.Until(() => B1_TilesTests.Lamp(p, "bob@example.com") == "Available" && Reflect.Field<ToolStripDropDown>(bob, "m_poperContainerFor_Menu_BLF_User") != null));
 
                 // (a) double-click on bob's tile calls his extension
                 Ui.Run(() =>

@@ -30,6 +30,7 @@ namespace RainbowDock.Tests.BLF
 
         public BlfPanel(string dataFile = null)
         {
+            PanelState.Reset();
             RainbowStandIn.FarSide.Reset();
             DataFile = dataFile;
             if (DataFile == null)

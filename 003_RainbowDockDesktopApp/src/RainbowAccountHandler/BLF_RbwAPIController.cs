@@ -190,9 +190,11 @@ namespace RainbowDockDesktopApp.RainbowAccountHandler
                                 erMessage = exception.Message;
                             }
 
-                            ResourceStrings.GetStr_FromResources("MsgStr002")
+                            // As the ACD session does on a failed login: close the BLF tab and show the error.
+                            FormMain.controller.BLFTab_Controller.CloseAll_BLFTab();
+                            FormMain.controller.ShowMsgBox(ResourceStrings.GetStr_FromResources("MsgStr002")
                                                                             .Replace("[UNAME]", Username)
-                                                                            .Replace("[ERROR]", erMessage);
+                                                                            .Replace("[ERROR]", erMessage), MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                         }
                     }
@@ -290,7 +292,8 @@ namespace RainbowDockDesktopApp.RainbowAccountHandler
                 else
                 {
                     Log4Net.WriteLog(AccountType + " : " + " Login initialization process failed!", LogType.DEBUG);
-                    ResourceStrings.GetStr_FromResources("MsgStr003");
+                    FormMain.controller.BLFTab_Controller.CloseAll_BLFTab();
+                    FormMain.controller.ShowMsgBox(ResourceStrings.GetStr_FromResources("MsgStr003"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             catch (Exception ex)

@@ -41,6 +41,8 @@ namespace RainbowDockDesktopApp.Tab_BLF
         private delegate void DSet_CallControls(string _CallState, bool _TransferEnabled);
         private delegate void DShow_CallControls(bool _isShow, string _CallControlSetting);
         private delegate void D_ShowMessageRowBLF(bool is_Show, Rainbow.Model.Contact _cont);
+        private delegate void DSet_UserPresence(Rainbow.Model.Presence _presence, Rainbow.Model.Contact _contact);
+        private delegate void DReSet_UserPresence(Rainbow.Model.Contact _contact);
 
         /// <summary>
         /// Stays false before the first load and while a load is running.
@@ -108,6 +110,10 @@ namespace RainbowDockDesktopApp.Tab_BLF
                 ApplySettings_DB(CallControlSetting);
                 //CallInfoControls
                 Initialize_CallInfos();
+                // The call tiles start hidden until a call comes; hidden here, on the UI thread,
+                // so their handles stay this thread's.
+                uControl_CallInfo1.SetCallStatus("", "", false);
+                uControl_CallInfo2.SetCallStatus("", "", false);
             }
             catch (Exception ex) { LogApp.Log4Net.WriteLog(ex.ToString(), LogApp.LogType.FATAL); }
         }
@@ -279,7 +285,9 @@ namespace RainbowDockDesktopApp.Tab_BLF
         }
 
         /// <summary>
-        /// Runs on the caller's thread under the shared lock, and only once a load has finished.
+        /// Runs on the UI thread under the shared lock, and only once a load has finished; other
+        /// threads post it there without waiting, so they never hold a lock while the UI thread
+        /// waits for the same lock in LoadGroups.
         /// Every group receives the update, so a contact listed in several groups reaches each of
         /// them; UControl_Group decides whether it matches. The cast is valid because LoadGroups
         /// adds nothing but UControl_Group to the panel.
@@ -288,6 +296,11 @@ namespace RainbowDockDesktopApp.Tab_BLF
         {
             try
             {
+                if (this.InvokeRequired)
+                {
+                    this.BeginInvoke(new DSet_UserPresence(Set_UserPresence), new object[] { _presence, _contact });
+                    return;
+                }
                 lock (LockerObj)
                 {
                     if (isDataLoaded)
@@ -303,14 +316,18 @@ namespace RainbowDockDesktopApp.Tab_BLF
         }
 
         /// <summary>
-        /// Unlike the other overload, this one does not check isDataLoaded. It still waits on the
-        /// lock, so it never runs during a rebuild, but it does act in the window after a load
-        /// starts.
+        /// Unlike the other overload, this one does not check isDataLoaded. It is posted to the UI
+        /// thread the same way and takes the same lock, so it never runs during a rebuild.
         /// </summary>
         public void Set_UserPresence(Rainbow.Model.Contact _contact)
         {
             try
             {
+                if (this.InvokeRequired)
+                {
+                    this.BeginInvoke(new DReSet_UserPresence(Set_UserPresence), new object[] { _contact });
+                    return;
+                }
                 lock (LockerObj)
                 {
                     foreach (UControl_Group uControl_Group in panel_BLF_Groups.Controls)
