@@ -16,8 +16,13 @@ namespace RainbowDock.Tests.Support
     {
         public static string ConfigFile { get { return AppDomain.CurrentDomain.SetupInformation.ConfigurationFile; } }
 
+        private static string firstSeen;
+
         public static void Reset()
         {
+            // a late write of an earlier test's panel may have left the file half written
+            if (firstSeen == null) firstSeen = File.ReadAllText(ConfigFile);
+            else File.WriteAllText(ConfigFile, firstSeen);
             var shipped = new XmlDocument();
             shipped.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RainbowDock.exe.config"));
             var config = new XmlDocument();
