@@ -35,6 +35,10 @@ namespace RainbowDock.Tests.Support
             config.Save(ConfigFile);
             File.Delete(ConfigFile + ".tmp");
             ReloadConfig();
+            // earlier tests' disposed forms are finalized now, while the X display is still open
+            // (Mono's double-buffer finalizer fails once the display is gone at the end of the run)
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
         }
 
         /// <summary>
