@@ -21,15 +21,7 @@ namespace RainbowDock.Tests.Shell
     {
         public FormMain Form;
         public DockServerHost Server;
-        private readonly string configCopy, readConfigCopy;
         private string dataFile;
-
-        /// <summary>
-        /// The file ConfigurationManager.AppSettings reads here (the test assembly's config). Under the
-        /// test host the panel's ConfigSaveClass writes another one (ConfigSaveClass.ConfigPath, the
-        /// host exe's config); in RainbowDock.exe both are RainbowDock.exe.config.
-        /// </summary>
-        public static string ReadConfig { get { return AppDomain.CurrentDomain.SetupInformation.ConfigurationFile; } }
 
         public static int Port { get { return int.Parse(ConfigurationManager.AppSettings["DockServerPort_Primary"]); } }
 
@@ -37,10 +29,6 @@ namespace RainbowDock.Tests.Shell
         public LoginPanel(bool startServer = true, bool show = true)
         {
             PanelState.Reset();
-            configCopy = Path.GetTempFileName();
-            File.Copy(ConfigSaveClass.ConfigPath, configCopy, true);
-            readConfigCopy = Path.GetTempFileName();
-            File.Copy(ReadConfig, readConfigCopy, true);
             ConfigurationManager.RefreshSection("appSettings");
             if (startServer) StartServer();
             if (show) Show();
@@ -136,10 +124,6 @@ namespace RainbowDock.Tests.Shell
             finally
             {
                 StopServer();
-                File.Copy(configCopy, ConfigSaveClass.ConfigPath, true);
-                File.Delete(configCopy);
-                File.Copy(readConfigCopy, ReadConfig, true);
-                File.Delete(readConfigCopy);
                 if (dataFile != null) File.Delete(dataFile);
                 ConfigurationManager.RefreshSection("appSettings");
                 RainbowStandIn.FarSide.Reset();

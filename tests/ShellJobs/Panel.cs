@@ -29,14 +29,11 @@ namespace RainbowDock.Tests.ShellJobs
 
         public FormMain Form;
         public DockServerHost Server;
-        private readonly string configCopy;
         private readonly string dataFile;
 
         public Panel(bool startServer = true)
         {
             PanelState.Reset();
-            configCopy = Path.GetTempFileName();
-            File.Copy(ConfigSaveClass.ConfigPath, configCopy, true);
             ReloadConfig();
             if (startServer)
             {
@@ -130,8 +127,6 @@ namespace RainbowDock.Tests.ShellJobs
             finally
             {
                 if (Server != null) Server.Stop();
-                File.Copy(configCopy, ConfigSaveClass.ConfigPath, true);
-                File.Delete(configCopy);
                 if (dataFile != null) File.Delete(dataFile);
                 ReloadConfig();
                 RainbowStandIn.FarSide.Reset();
