@@ -482,48 +482,23 @@ namespace RainbowStandIn
             }
         }
 
-        internal static bool Answer(Leg leg)
-        {
-            lock (Sync)
-            {
-                if (leg.Status != Call.Status.RINGING) return false;
-                leg.Status = Call.Status.ACCEPTED;
-                Publish(leg);
-                if (leg.Peer != null && leg.Peer.Status == Call.Status.CALLING)
-                {
-                    leg.Peer.Status = Call.Status.ACCEPTED;
-                    Publish(leg.Peer);
-                }
-                return true;
-            }
-        }
+        internal static bool Answer(Leg leg) { return Move(leg, Call.Status.RINGING, Call.Status.ACCEPTED, Call.Status.CALLING, Call.Status.ACCEPTED); }
 
-        internal static bool Hold(Leg leg)
-        {
-            lock (Sync)
-            {
-                if (leg.Status != Call.Status.ACCEPTED) return false;
-                leg.Status = Call.Status.LOCAL_HOLD;
-                Publish(leg);
-                if (leg.Peer != null && leg.Peer.Status == Call.Status.ACCEPTED)
-                {
-                    leg.Peer.Status = Call.Status.REMOTE_HOLD;
-                    Publish(leg.Peer);
-                }
-                return true;
-            }
-        }
+        internal static bool Hold(Leg leg) { return Move(leg, Call.Status.ACCEPTED, Call.Status.LOCAL_HOLD, Call.Status.ACCEPTED, Call.Status.REMOTE_HOLD); }
 
-        internal static bool Retrieve(Leg leg)
+        internal static bool Retrieve(Leg leg) { return Move(leg, Call.Status.LOCAL_HOLD, Call.Status.ACCEPTED, Call.Status.REMOTE_HOLD, Call.Status.ACCEPTED); }
+
+        /// <summary>Moves a leg from one state to the next; its peer follows when it stands in the state that goes with it.</summary>
+        private static bool Move(Leg leg, Call.Status from, Call.Status to, Call.Status peerFrom, Call.Status peerTo)
         {
             lock (Sync)
             {
-                if (leg.Status != Call.Status.LOCAL_HOLD) return false;
-                leg.Status = Call.Status.ACCEPTED;
+                if (leg.Status != from) return false;
+                leg.Status = to;
                 Publish(leg);
-                if (leg.Peer != null && leg.Peer.Status == Call.Status.REMOTE_HOLD)
+                if (leg.Peer != null && leg.Peer.Status == peerFrom)
                 {
-                    leg.Peer.Status = Call.Status.ACCEPTED;
+                    leg.Peer.Status = peerTo;
                     Publish(leg.Peer);
                 }
                 return true;

@@ -1,7 +1,5 @@
 using System.Windows.Forms;
-using System.Xml;
 using RainbowDock.Tests.Support;
-using RainbowDockDesktopApp.DockClasses;
 using RainbowDockDesktopApp.RandomClasses;
 using RainbowStandIn;
 using Xunit;
@@ -43,10 +41,10 @@ namespace RainbowDock.Tests.ACD
                     s.Server.ConnectCall("2001");
                     Assert.True(Ui.Until(() => s.CardStatus == "Connected" && Reflect.Field<bool>(s.Panel, "isRecording_Enabled")), "recording not offered");
                     // all four are saved in the settings file
-                    Assert.Equal("True", Saved("ACD_EnableAgentWallboard"));
-                    Assert.Equal("True", Saved("ACD_EnableAgentCallRecording"));
-                    Assert.Equal("True", Saved("ACD_ChangeRainbowPresence"));
-                    Assert.Equal("True", Saved("ACD_AutoLogin"));
+                    Assert.Equal("True", PanelState.Saved("ACD_EnableAgentWallboard"));
+                    Assert.Equal("True", PanelState.Saved("ACD_EnableAgentCallRecording"));
+                    Assert.Equal("True", PanelState.Saved("ACD_ChangeRainbowPresence"));
+                    Assert.Equal("True", PanelState.Saved("ACD_AutoLogin"));
                     Assert.True(s.Acd.ACD_AutoLogin && s.Acd.ACD_ChangeRainbowPresence);
                 }
                 finally
@@ -54,20 +52,13 @@ namespace RainbowDock.Tests.ACD
                     Ui.Run(() => { wallboard.Checked = false; recording.Checked = false; presence.Checked = false; autoLogin.Checked = false; });
                 }
                 Assert.False(Ui.Run(() => s.Panel.uControl_ACD_vBoard_Stats1.Visible));
-                Assert.Equal("False", Saved("ACD_AutoLogin"));
+                Assert.Equal("False", PanelState.Saved("ACD_AutoLogin"));
             }
         }
 
         private static CheckBox Box(Control settings, string name)
         {
             return Reflect.Field<CheckBox>(settings, name);
-        }
-
-        private static string Saved(string key)
-        {
-            var xml = new XmlDocument();
-            xml.Load(ConfigSaveClass.ConfigPath);
-            return ((XmlElement)xml.SelectSingleNode("//appSettings/add[@key='" + key + "']")).GetAttribute("value");
         }
     }
 }

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using DockServer;
 using RainbowDock.Tests.Support;
 using RainbowDockDesktopApp;
-using RainbowDockDesktopApp.DockClasses;
 using RainbowDockDesktopApp.Main_Data;
 using RainbowDockDesktopApp.RandomClasses;
 
@@ -104,14 +103,6 @@ namespace RainbowDock.Tests.Shell
                 return true;
             }, timeoutMs);
             return text;
-        }
-
-        /// <summary>A saved setting as the panel wrote it (ConfigSaveClass's file).</summary>
-        public static string Saved(string key)
-        {
-            foreach (KeyValueConfigurationElement e in ConfigSaveClass.GetAllKeys(ConfigSaveClass.ConfigPath))
-                if (e.Key == key) return e.Value;
-            return null;
         }
 
         public void Dispose()

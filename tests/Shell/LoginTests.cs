@@ -119,7 +119,7 @@ namespace RainbowDock.Tests.Shell
                     panel.TypeAndLogin("alice@example.com", "alice123");
                     Assert.True(panel.AtHome());
                     // the login thread saves the user just after showing Home
-                    Assert.True(Ui.Until(() => LoginPanel.Saved("Username_Main") == "alice@example.com"));
+                    Assert.True(Ui.Until(() => PanelState.Saved("Username_Main") == "alice@example.com"));
                     Assert.NotNull(Socket());
 
                     Ui.Run(logout);
@@ -129,8 +129,8 @@ namespace RainbowDock.Tests.Shell
                     Assert.False(Ui.Run(() => panel.Login.CheckforNecessaryFields()));
                     Assert.Null(Socket());
                     Assert.Null(csController.LicenseHandler_WebSocket);
-                    Assert.Equal("", LoginPanel.Saved("Username_Main"));
-                    Assert.Equal("", new LicCryptography().DecryptOrder(LoginPanel.Saved("Password_Main")));
+                    Assert.Equal("", PanelState.Saved("Username_Main"));
+                    Assert.Equal("", new LicCryptography().DecryptOrder(PanelState.Saved("Password_Main")));
                     Assert.Equal("", FormMain.controller.mainSettings.Password_Main);
                 }
             }

@@ -32,7 +32,7 @@ namespace RainbowDock.Tests.ShellJobs
                     .Invoke(popup, new object[] { Reflect.Field<Label>(popup, "lbl_CRM"), System.EventArgs.Empty }));
                 Assert.False(Ui.Run(() => popup.Visible));
                 Assert.True(Ui.Run(() => form.uControl_LicenseError1.Visible && !form.uControl_CRM1.Visible && !form.uControl_Settings1.Visible));
-                Assert.Equal("CRM", Panel.Saved("SelectedApp"));
+                Assert.Equal("CRM", PanelState.Saved("SelectedApp"));
 
                 Panel.Click(form, "lbl_HomeMenuImg_Click");
                 Assert.True(Ui.Run(() => form.uControl_Home1.Visible && !form.uControl_LicenseError1.Visible));
@@ -43,7 +43,7 @@ namespace RainbowDock.Tests.ShellJobs
                 Ui.Run(() => popup.GetType().GetMethod("Row_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                     .Invoke(popup, new object[] { Reflect.Field<Label>(popup, "lbl_ACD"), System.EventArgs.Empty }));
                 Assert.True(Ui.Run(() => form.uControl_LicenseError1.Visible && !form.uControl_ACD_Login1.Visible));
-                Assert.Equal("ACD", Panel.Saved("SelectedApp"));
+                Assert.Equal("ACD", PanelState.Saved("SelectedApp"));
 
                 // Logout from the popup: back to the login page
                 Ui.Run(() => popup.GetType().GetMethod("Row_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)

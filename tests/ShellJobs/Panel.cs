@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using DockServer;
 using RainbowDock.Tests.Support;
 using RainbowDockDesktopApp;
-using RainbowDockDesktopApp.DockClasses;
 using RainbowDockDesktopApp.Main_Data;
 using RainbowDockDesktopApp.RandomClasses;
 
@@ -63,12 +62,6 @@ namespace RainbowDock.Tests.ShellJobs
             var logout = Reflect.Field<ToolStripMenuItem>(Form, "menuItem_Logout");
             if (!Ui.Until(() => logout.Enabled, 10000))
                 throw new Exception("login did not finish");
-        }
-
-        /// <summary>A value as saved in the panel's config file now (the configuration classes cache it).</summary>
-        public static string Saved(string key)
-        {
-            return ConfigSaveClass.GetAllKeys(ConfigSaveClass.ConfigPath)[key].Value;
         }
 
         /// <summary>

@@ -12,11 +12,6 @@ namespace RainbowDock.Tests.ShellJobs
 {
     public class SettingsTests
     {
-        private static string Saved(string key)
-        {
-            return Panel.Saved(key);
-        }
-
         [Fact]
         public void SettingsPage_SavesGeneralAndAgentOptions_AndShowsTheVersion()
         {
@@ -37,26 +32,26 @@ namespace RainbowDock.Tests.ShellJobs
                 panel.Form.BeginInvoke((MethodInvoker)(() => panel.Form.GetType().GetMethod("FormMain_KeyPress", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                     .Invoke(panel.Form, new object[] { null, new KeyPressEventArgs((char)Keys.Return) })));
                 Assert.Equal(ResourceStrings.GetStr_FromResources("MsgStr010"), Panel.AnswerBox(DialogResult.OK));
-                Assert.Equal("de-DE", Saved("Selected_Language"));
-                Assert.Equal("True", Saved("UpdateAutomatically"));
-                Assert.Equal("MSTeams", Saved("DockApplication"));
+                Assert.Equal("de-DE", PanelState.Saved("Selected_Language"));
+                Assert.Equal("True", PanelState.Saved("UpdateAutomatically"));
+                Assert.Equal("MSTeams", PanelState.Saved("DockApplication"));
 
                 // agent options: without an ACD login wallboard and recording stay locked, the others save at once
                 var wallboard = Reflect.Field<CheckBox>(settings, "checkBox_EnableWallboard");
                 Assert.False(Ui.Run(() => wallboard.Enabled));
                 Assert.False(Ui.Run(() => Reflect.Field<CheckBox>(settings, "checkBox_EnableRecording").Enabled));
                 Ui.Run(() => Reflect.Field<CheckBox>(settings, "checkBox_SynchronizeAvailability").Checked = true);
-                Assert.Equal("True", Saved("ACD_ChangeRainbowPresence"));
+                Assert.Equal("True", PanelState.Saved("ACD_ChangeRainbowPresence"));
                 Assert.True(FormMain.controller.ACDTab_Controller.ACD_ChangeRainbowPresence);
                 Ui.Run(() => Reflect.Field<CheckBox>(settings, "checkBox_vACDAutoLogin").Checked = true);
-                Assert.Equal("True", Saved("ACD_AutoLogin"));
+                Assert.Equal("True", PanelState.Saved("ACD_AutoLogin"));
 
                 // an ACD login whose server allows the wallboard unlocks it
                 FormMain.controller.ACDTab_Controller.ACD_AgentWallboardLicensed_From_vACDServer = true;
                 FormMain.controller.Set_TabSettings();
                 Assert.True(Ui.Run(() => wallboard.Enabled));
                 Ui.Run(() => wallboard.Checked = !wallboard.Checked);
-                Assert.Equal(Ui.Run(() => wallboard.Checked).ToString(), Saved("ACD_EnableAgentWallboard"));
+                Assert.Equal(Ui.Run(() => wallboard.Checked).ToString(), PanelState.Saved("ACD_EnableAgentWallboard"));
                 FormMain.controller.ACDTab_Controller.ACD_AgentWallboardLicensed_From_vACDServer = false;
             }
         }
@@ -75,7 +70,7 @@ namespace RainbowDock.Tests.ShellJobs
                 panel.Form.BeginInvoke((MethodInvoker)(() => settings.lbl_Save_General_Click(null, null)));
                 Assert.Equal(ResourceStrings.GetStr_FromResources("MsgStr010"), Panel.AnswerBox(DialogResult.OK));
 
-                Assert.Equal(culture, Saved("Selected_Language"));
+                Assert.Equal(culture, PanelState.Saved("Selected_Language"));
 
                 // restart: a new process reads the saved config
                 Ui.Run(() => panel.Form.Dispose());

@@ -2,7 +2,9 @@ using System;
 using System.Configuration;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using System.Xml;
+using RainbowDockDesktopApp.DockClasses;
 
 namespace RainbowDock.Tests.Support
 {
@@ -39,6 +41,17 @@ namespace RainbowDock.Tests.Support
             // (Mono's double-buffer finalizer fails once the display is gone at the end of the run)
             GC.Collect();
             GC.WaitForPendingFinalizers();
+        }
+
+        /// <summary>
+        /// A value as the panel saved it in its config file now (ConfigurationManager caches it); the
+        /// file is read again while another thread of the panel is writing it (the read sees no keys then).
+        /// </summary>
+        public static string Saved(string key)
+        {
+            KeyValueConfigurationElement saved = null;
+            SpinWait.SpinUntil(() => (saved = ConfigSaveClass.GetAllKeys(ConfigSaveClass.ConfigPath)?[key]) != null, 5000);
+            return saved?.Value;
         }
 
         /// <summary>

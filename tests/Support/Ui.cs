@@ -14,6 +14,20 @@ namespace RainbowDock.Tests.Support
     public static class Ui
     {
         private static Control marshal;
+        private static Thread uiThread;
+
+        static Ui()
+        {
+            // Mono does not abort a running message loop when the runner unloads the test domain at
+            // the end of the run, and the unload would wait for ever: the loop is ended here.
+            AppDomain.CurrentDomain.DomainUnload += (sender, e) =>
+            {
+                Control ui = marshal;
+                if (ui == null) return;
+                try { ui.BeginInvoke((MethodInvoker)Application.ExitThread); } catch (Exception) { }
+                uiThread?.Join(10000);
+            };
+        }
 
         private static Control Marshal
         {
@@ -33,6 +47,7 @@ namespace RainbowDock.Tests.Support
                 thread.SetApartmentState(ApartmentState.STA);
                 thread.Start();
                 ready.Wait();
+                uiThread = thread;
                 return marshal;
             }
         }
@@ -43,7 +58,16 @@ namespace RainbowDock.Tests.Support
         {
             T result = default(T);
             Exception error = null;
-            Marshal.Invoke((MethodInvoker)(() => { try { result = func(); } catch (Exception ex) { error = ex; } }));
+            Control ui = Marshal;
+            if (!ui.InvokeRequired) return func();
+            var done = new ManualResetEventSlim();
+            ui.BeginInvoke((MethodInvoker)(() => { try { result = func(); } catch (Exception ex) { error = ex; } finally { done.Set(); } }));
+            if (!done.Wait(TimeSpan.FromMinutes(2)))
+            {
+                // a blocked UI thread fails this test alone: the next test gets a new UI thread
+                marshal = null;
+                throw new TimeoutException("the UI thread did not answer within 2 minutes");
+            }
             if (error != null) throw new Exception("on the UI thread: " + error.Message, error);
             return result;
         }
