@@ -17,6 +17,7 @@ namespace RainbowDock.Tests.BLF
             return slot.Visible && BlfPanel.Label(slot, "lbl_CallStatus") == ResourceStrings.GetStr_FromResources("UControl_BLF_CallSTATE_" + state);
         }
 
+        /// <summary>A button's gate (its Tag): the tab sets it after the slot's text, so each click waits for it.</summary>
         private static bool On(BlfPanel p, string button)
         {
             object tag = Reflect.Field<Control>(p.Tab, button).Tag;
@@ -51,19 +52,19 @@ namespace RainbowDock.Tests.BLF
                 Assert.True(Ui.Until(() => !slot1.Visible && !Has("bob@example.com", "CALLING")));
 
                 FarSide.Call("bob@example.com", "2001");
-                Assert.True(Ui.Until(() => Shows(slot1, "Ringing")));
+                Assert.True(Ui.Until(() => Shows(slot1, "Ringing") && On(p, "lbl_AcceptCall")));
                 Click(p, "lbl_AcceptCall_Click");
                 Assert.True(Ui.Until(() => Shows(slot1, "Connected") && On(p, "lbl_HoldCall") && !On(p, "lbl_AcceptCall") && Has("bob@example.com", "ACCEPTED")));
                 Click(p, "lbl_HoldCall_Click");
-                Assert.True(Ui.Until(() => Shows(slot1, "Held") && Has("bob@example.com", "REMOTE_HOLD")));
+                Assert.True(Ui.Until(() => Shows(slot1, "Held") && On(p, "lbl_HoldCall") && Has("bob@example.com", "REMOTE_HOLD")));
                 Click(p, "lbl_HoldCall_Click");
-                Assert.True(Ui.Until(() => Shows(slot1, "Connected") && Has("bob@example.com", "ACCEPTED")));
+                Assert.True(Ui.Until(() => Shows(slot1, "Connected") && On(p, "lbl_HoldCall") && Has("bob@example.com", "ACCEPTED")));
 
                 // a second call rings in slot 2 while the first is held; answer it and transfer
                 Click(p, "lbl_HoldCall_Click");
                 Assert.True(Ui.Until(() => Shows(slot1, "Held")));
                 FarSide.Call("dave@example.com", "2001");
-                Assert.True(Ui.Until(() => Shows(slot2, "Ringing") && slot2.BackColor == Color.FromArgb(196, 228, 243)));
+                Assert.True(Ui.Until(() => Shows(slot2, "Ringing") && slot2.BackColor == Color.FromArgb(196, 228, 243) && On(p, "lbl_AcceptCall")));
                 Click(p, "lbl_AcceptCall_Click");
                 Assert.True(Ui.Until(() => Shows(slot2, "Connected") && On(p, "btn_TransferCall")));
                 Assert.Equal(Color.FromArgb(27, 133, 224), Ui.Run(() => Reflect.Field<Control>(p.Tab, "btn_TransferCall").BackColor));

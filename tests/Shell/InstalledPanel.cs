@@ -1,7 +1,7 @@
 using System;
-using System.Configuration;
 using System.Diagnostics;
 using System.IO;
+using RainbowDock.Tests.Support;
 using RainbowDockDesktopApp;
 using RainbowDockDesktopApp.DockClasses;
 
@@ -30,12 +30,7 @@ namespace RainbowDock.Tests.Shell
         public void Save(string key, string value) { ConfigSaveClass.SaveSetting(Config, key, value); }
 
         /// <summary>The value the program has saved; null for a key without a value.</summary>
-        public string Saved(string key)
-        {
-            foreach (KeyValueConfigurationElement e in ConfigSaveClass.GetAllKeys(Config))
-                if (e.Key == key) return e.Value;
-            return null;
-        }
+        public string Saved(string key) { return PanelState.Saved(key, Config); }
 
         public void Start(string args)
         {

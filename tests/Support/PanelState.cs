@@ -44,13 +44,13 @@ namespace RainbowDock.Tests.Support
         }
 
         /// <summary>
-        /// A value as the panel saved it in its config file now (ConfigurationManager caches it); the
+        /// A value as the panel saved it in its config file (or in the given one) now (ConfigurationManager caches it); the
         /// file is read again while another thread of the panel is writing it (the read sees no keys then).
         /// </summary>
-        public static string Saved(string key)
+        public static string Saved(string key, string file = null)
         {
             KeyValueConfigurationElement saved = null;
-            SpinWait.SpinUntil(() => (saved = ConfigSaveClass.GetAllKeys(ConfigSaveClass.ConfigPath)?[key]) != null, 5000);
+            SpinWait.SpinUntil(() => (saved = ConfigSaveClass.GetAllKeys(file ?? ConfigSaveClass.ConfigPath)?[key]) != null, 5000);
             return saved?.Value;
         }
 
