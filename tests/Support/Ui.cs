@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -23,9 +24,19 @@ namespace RainbowDock.Tests.Support
             AppDomain.CurrentDomain.DomainUnload += (sender, e) =>
             {
                 Control ui = marshal;
-                if (ui == null) return;
-                try { ui.BeginInvoke((MethodInvoker)Application.ExitThread); } catch (Exception) { }
-                uiThread?.Join(10000);
+                if (ui == null || uiThread == null) return;
+                // a dialog left open (a late message box, also on a panel's worker thread) runs a loop
+                // of its own that Mono cannot abort either: every open form is closed on its thread
+                for (int i = 0; i < 20 && uiThread.IsAlive; i++)
+                {
+                    try
+                    {
+                        foreach (Form form in Application.OpenForms.Cast<Form>().ToArray()) form.BeginInvoke((MethodInvoker)form.Close);
+                        ui.BeginInvoke((MethodInvoker)Application.ExitThread);
+                    }
+                    catch (Exception) { }
+                    uiThread.Join(1000);
+                }
             };
         }
 
