@@ -29,12 +29,11 @@ namespace RainbowDock.Tests.Support
                 // of its own that Mono cannot abort either: every open form is closed on its thread
                 for (int i = 0; i < 20 && uiThread.IsAlive; i++)
                 {
-                    try
-                    {
-                        foreach (Form form in Application.OpenForms.Cast<Form>().ToArray()) form.BeginInvoke((MethodInvoker)form.Close);
-                        ui.BeginInvoke((MethodInvoker)Application.ExitThread);
-                    }
-                    catch (Exception) { }
+                    Form[] open = new Form[0];
+                    try { open = Application.OpenForms.Cast<Form>().ToArray(); } catch (Exception) { }
+                    foreach (Form form in open)
+                        try { form.BeginInvoke((MethodInvoker)form.Close); } catch (Exception) { }
+                    try { ui.BeginInvoke((MethodInvoker)Application.ExitThread); } catch (Exception) { }
                     uiThread.Join(1000);
                 }
             };
