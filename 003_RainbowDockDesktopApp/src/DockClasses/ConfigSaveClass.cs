@@ -16,6 +16,10 @@ namespace RainbowDockDesktopApp.DockClasses
 {
     public static class ConfigSaveClass
     {
+        // The panel saves from its UI thread and from the login thread: one load-change-save at a
+        // time, or a save that loads before another one writes puts the other's value back.
+        private static readonly object FileLock = new object();
+
         /// <summary>
         /// Resolved again on every read, so SaveSetting evaluates it once to load and once to save.
         /// </summary>
@@ -43,6 +47,7 @@ namespace RainbowDockDesktopApp.DockClasses
         /// </summary>
         public static void SaveSetting(string key, string value)
         {
+            lock (FileLock)
             try
             {
                 XmlDocument xml = new XmlDocument();
@@ -111,6 +116,7 @@ namespace RainbowDockDesktopApp.DockClasses
         /// </summary>
         public static void SaveSetting(string File_Path,string key, string value)
         {
+            lock (FileLock)
             try
             {
                 XmlDocument xml = new XmlDocument();
