@@ -44,8 +44,9 @@ namespace RainbowDock.Tests.Support
         }
 
         /// <summary>
-        /// A value as the panel saved it in its config file (or in the given one) now (ConfigurationManager caches it); the
-        /// file is read again while another thread of the panel is writing it (the read sees no keys then).
+        /// A value as the panel saved it in its config file (or in the given one) now, as
+        /// ConfigurationManager caches it; the file is read again while another thread or process
+        /// of the panel is writing it (the read sees no keys then).
         /// </summary>
         public static string Saved(string key, string file = null)
         {
