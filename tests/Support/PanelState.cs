@@ -22,19 +22,23 @@ namespace RainbowDock.Tests.Support
 
         public static void Reset()
         {
-            // a late write of an earlier test's panel may have left the file half written
-            if (firstSeen == null) firstSeen = File.ReadAllText(ConfigFile);
-            else File.WriteAllText(ConfigFile, firstSeen);
-            var shipped = new XmlDocument();
-            shipped.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RainbowDock.exe.config"));
-            var config = new XmlDocument();
-            config.Load(ConfigFile);
-            foreach (string section in new[] { "appSettings", "userSettings" })
+            // the panel's own saves wait while the file is rewritten (ConfigSaveClass takes this lock)
+            lock (typeof(ConfigSaveClass).GetField("FileLock", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))
             {
-                XmlNode now = config.DocumentElement.SelectSingleNode(section);
-                now.ParentNode.ReplaceChild(config.ImportNode(shipped.DocumentElement.SelectSingleNode(section), true), now);
+                // a late write of an earlier test's panel may have left the file half written
+                if (firstSeen == null) firstSeen = File.ReadAllText(ConfigFile);
+                else File.WriteAllText(ConfigFile, firstSeen);
+                var shipped = new XmlDocument();
+                shipped.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RainbowDock.exe.config"));
+                var config = new XmlDocument();
+                config.Load(ConfigFile);
+                foreach (string section in new[] { "appSettings", "userSettings" })
+                {
+                    XmlNode now = config.DocumentElement.SelectSingleNode(section);
+                    now.ParentNode.ReplaceChild(config.ImportNode(shipped.DocumentElement.SelectSingleNode(section), true), now);
+                }
+                config.Save(ConfigFile);
             }
-            config.Save(ConfigFile);
             File.Delete(ConfigFile + ".tmp");
             ReloadConfig();
             // earlier tests' disposed forms are finalized now, while the X display is still open
