@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using RainbowDock.Tests.Support;
 using RainbowDockDesktopApp;
-using RainbowDockDesktopApp.DockClasses;
 using RainbowDockDesktopApp.Lang_Files;
 using RainbowDockDesktopApp.Main_Data;
 using Xunit;
@@ -21,7 +20,7 @@ namespace RainbowDock.Tests.ShellJobs
             using (var web = new UpdateServer())
             using (var panel = new Panel())
             {
-                File.Delete(ConfigSaveClass.ConfigPath + ".tmp");
+                File.Delete(PanelState.ConfigFile + ".tmp");
                 panel.Login();
                 string question = Panel.AnswerBox(DialogResult.Yes);
                 Assert.Equal(ResourceStrings.GetStr_FromResources("MsgStr020").Replace("[VERSION]", "9.9.0.0"), question);
@@ -30,11 +29,11 @@ namespace RainbowDock.Tests.ShellJobs
                 Assert.True(SpinUntil(() => (started = Directory.Exists(Updates) ? Directory.GetFiles(Updates, "started.txt", SearchOption.AllDirectories).FirstOrDefault() : null) != null, 20000));
                 string[] args = File.ReadAllText(started).Split('|');
                 Assert.Equal(Path.GetDirectoryName(Application.ExecutablePath), args[0]);
-                Assert.True(File.Exists(ConfigSaveClass.ConfigPath + ".tmp"));
+                Assert.True(File.Exists(PanelState.ConfigFile + ".tmp"));
                 Assert.False(Ui.Run(() => panel.Form.Visible)); // the updater takes over from here
                 Assert.True(Ui.Until(() => !Application.OpenForms.OfType<AutoUpdateFrm>().Any(), 5000));
                 Directory.Delete(Updates, true);
-                File.Delete(ConfigSaveClass.ConfigPath + ".tmp");
+                File.Delete(PanelState.ConfigFile + ".tmp");
             }
         }
 

@@ -20,10 +20,19 @@ namespace RainbowDock.Tests.Support
 
         private static string firstSeen;
 
+        /// <summary>
+        /// The lock ConfigSaveClass takes for each save: the tests hold it while they read or rewrite
+        /// the file, since Mono refuses a write while the file is open for reading in the process
+        /// (the save then fails, and may leave the file empty).
+        /// </summary>
+        private static object SaveLock
+        {
+            get { return typeof(ConfigSaveClass).GetField("FileLock", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null); }
+        }
+
         public static void Reset()
         {
-            // the panel's own saves wait while the file is rewritten (ConfigSaveClass takes this lock)
-            lock (typeof(ConfigSaveClass).GetField("FileLock", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))
+            lock (SaveLock)
             {
                 // a late write of an earlier test's panel may have left the file half written
                 if (firstSeen == null) firstSeen = File.ReadAllText(ConfigFile);
@@ -55,7 +64,7 @@ namespace RainbowDock.Tests.Support
         public static string Saved(string key, string file = null)
         {
             KeyValueConfigurationElement saved = null;
-            SpinWait.SpinUntil(() => (saved = ConfigSaveClass.GetAllKeys(file ?? ConfigSaveClass.ConfigPath)?[key]) != null, 5000);
+            SpinWait.SpinUntil(() => { lock (SaveLock) saved = ConfigSaveClass.GetAllKeys(file ?? ConfigSaveClass.ConfigPath)?[key]; return saved != null; }, 5000);
             return saved?.Value;
         }
 
