@@ -38,26 +38,17 @@ namespace RainbowDock.Tests.CRM
         }
 
         [Fact]
-        public void QueueCall_FromANumberTwoCustomersShare_OffersThemInTheContactsPopup()
+        public void QueueCall_FromANumberTwoCustomersShare_ShowsTheFirstMatch()
         {
             using (CrmPanel panel = OpenOnTheCallCard())
             {
                 panel.RingQueueCall(103, "+441632960004");
                 UControl_CallStatus card = panel.CallCard;
-                Assert.True(Ui.Until(() => card.lbl_Line01.Text == "Select"), "line 1: " + Ui.Run(() => card.lbl_Line01.Text));
-                Assert.True(Ui.Run(() => Reflect.Field<Label>(card, "lbl_Contacts").Visible));
-
-                var popup = Reflect.Field<ContextMenuCustom_Contacts>(card, "m_popedContainerFor_Contacts");
-                var rows = Ui.Run(() => Reflect.Field<FlowLayoutPanel>(popup, "fLP_Main").Controls.OfType<ContextMenuCustom_TextBox>().ToList());
-                Assert.Equal(new[] { "Dan Dale", "Erin East" }, Ui.Run(() => rows.Select(r => Reflect.Field<Label>(r, "lbl_Name").Text).OrderBy(x => x).ToArray()));
-
-                // The agent picks Erin East.
-                ContextMenuCustom_TextBox erin = rows.First(r => Ui.Run(() => Reflect.Field<Label>(r, "lbl_Name").Text) == "Erin East");
-                Ui.Run(() => typeof(ContextMenuCustom_TextBox).GetMethod("lbl_Name_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(erin, new object[] { null, null }));
-                Assert.Equal("Erin East", Ui.Run(() => card.lbl_Line01.Text));
+                Assert.True(Ui.Until(() => card.lbl_Line01.Text == "Dan Dale"), "line 1: " + Ui.Run(() => card.lbl_Line01.Text));
+                Assert.True(Ui.Run(() => Reflect.Field<PictureBox>(card, "pb_Copy").Visible));
             }
         }
-    
+
         [Fact]
         public void ManyNumberVariants_AreSplitIntoSeveralSearches_AndTheFirstOneStillFinds()
         {

@@ -468,20 +468,12 @@ namespace RainbowDockDesktopApp.Tab_ACD {
 
         //CRM
         public void CRM_Contact_Apply(string CallState, string AgentState, List<vContactInfo> ContactList) {
-            // Applies a CRM lookup. While a CRM call is ringing or connected, one contact fills
-            // the lines and enables copying, several are offered in the contacts popup. Otherwise
-            // the contact is dropped and the idle or unavailable lines come back.
+            // Applies a CRM lookup. While a CRM call is ringing or connected, the first contact
+            // fills the lines and enables copying. Otherwise the contact is dropped and the idle
+            // or unavailable lines come back.
             try {
                 if (CallState == Tab_CRM.CallState.RINGING.ToString() || CallState == Tab_CRM.CallState.CONNECTED.ToString()) {
-                    if (ContactList != null && ContactList.Count > 1) {
-                        // Several CRM contacts share the number: "Select" opens the contacts popup.
-                        vContact = null;
-                        m_popedContainerFor_Contacts.FillFoundContacts(ContactList.ConvertAll(c => new ContactInfo(0, c.FirstName, c.LastName, string.Empty, c.Number_Format_CRM, string.Empty, string.Empty)));
-                        Set_InfoLines(true, "Select", true, ContactList[0].Number_Format_CallEvent, true, string.Empty, false, true, false);
-                        lbl_Contacts.Visible = true;
-                        Show_Copy_Img(false, true);
-                    }
-                    else if (ContactList != null && ContactList.Count > 0) {
+                    if (ContactList != null && ContactList.Count > 0) {
                         vContactInfo ContactInfo = ContactList[0];
                         string CustomerName = ContactInfo.Fullname;
                         string CustomerNumber = ContactInfo.Number_Format_CallEvent;

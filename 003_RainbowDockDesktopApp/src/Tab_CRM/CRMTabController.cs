@@ -220,7 +220,7 @@ namespace RainbowDockDesktopApp.Tab_CRM
         /// Turns FormType into a URL type and opens it through a new WebPage_Popup_Controller.
         /// Ringing and connected events use DisplayForm_Option1, and hangup uses
         /// DisplayForm_Option2. Both receive the id of the contact found for the call, or an empty
-        /// id when none (or more than one) was found.
+        /// id when none was found.
         /// </summary>
         private void ShowCRMForm(vCallInfo callInfo, string FormType)
         {
@@ -282,8 +282,6 @@ namespace RainbowDockDesktopApp.Tab_CRM
                     if (CallEventApplyToAgent)
                     {
                         vContactInfo SelectedContact = null;
-                        // An empty list is still sent, so an unknown number shows no contact.
-                        List<vContactInfo> ContactList = new List<vContactInfo>();
 
                         // For example, a call that rings and then connects from the same number
                         // searches the CRM only once, on ringing.
@@ -294,20 +292,17 @@ namespace RainbowDockDesktopApp.Tab_CRM
                         else
                         {
                             ArrayList ContactInfoList = SearchContact_CRM(callInfo.OtherParty);
-                            if (ContactInfoList != null && ContactInfoList.Count == 1)
+                            if (ContactInfoList != null && ContactInfoList.Count > 0)
                             {
-                                // A miss leaves any earlier cached contact unchanged.
+                                // Only the first match is used when several contacts share a
+                                // number. A miss leaves any earlier cached contact unchanged.
                                 SelectedContact = ContactInfoList[0] as vContactInfo;
                                 CurrentContact = SelectedContact;
                             }
-                            else if (ContactInfoList != null && ContactInfoList.Count > 1)
-                            {
-                                // Several contacts share the number: all go to the call card, where
-                                // the agent picks one; none is cached.
-                                ContactList.AddRange((vContactInfo[])ContactInfoList.ToArray(typeof(vContactInfo)));
-                            }
                         }
 
+                        // An empty list is still sent, so an unknown number shows no contact.
+                        List<vContactInfo> ContactList = new List<vContactInfo>();
                         if (SelectedContact != null)
                         {
                             ContactList.Add(SelectedContact);
