@@ -19,7 +19,8 @@ namespace RainbowDockDesktopApp.Main_Data
                 {
                     ReceiveIntermediaryUpdates_Path = "Version_IntermediaryUpdate" + Path.DirectorySeparatorChar + filename;
                 }
-                converted_url = FullFilePath.Replace(filename, ReceiveIntermediaryUpdates_Path).ToLower();
+                int filenameIndex = FullFilePath.LastIndexOf(filename, StringComparison.Ordinal);
+                converted_url = (filenameIndex >= 0 ? FullFilePath.Substring(0, filenameIndex) + ReceiveIntermediaryUpdates_Path + FullFilePath.Substring(filenameIndex + filename.Length) : FullFilePath).ToLower();
                 LogApp.Log4Net.WriteLog("Dock AutoUpdate Path: set to: IntermediaryUpdateVersion [ True ] .", LogApp.LogType.SUCCESS);
                 LogApp.Log4Net.WriteLog("Dock AutoUpdate Path: Hardcoded Changed: From [ " + FullFilePath + " ] To [ " + converted_url + " ]", LogApp.LogType.SUCCESS);
             }
@@ -42,7 +43,8 @@ namespace RainbowDockDesktopApp.Main_Data
                 {
                     testFolderPath = "Version_TestUpdate" + Path.DirectorySeparatorChar + filename;
                 }
-                converted_url = FullFilePath.Replace(filename, testFolderPath).ToLower();
+                int filenameIndex = FullFilePath.LastIndexOf(filename, StringComparison.Ordinal);
+                converted_url = (filenameIndex >= 0 ? FullFilePath.Substring(0, filenameIndex) + testFolderPath + FullFilePath.Substring(filenameIndex + filename.Length) : FullFilePath).ToLower();
                 LogApp.Log4Net.WriteLog("Dock AutoUpdate Path: set to: TestUpdatedVersion [ True ] .", LogApp.LogType.SUCCESS);
                 LogApp.Log4Net.WriteLog("Dock AutoUpdate Path: Hardcoded Changed: From [ " + FullFilePath + " ] To [ " + converted_url + " ]", LogApp.LogType.SUCCESS);
             }
