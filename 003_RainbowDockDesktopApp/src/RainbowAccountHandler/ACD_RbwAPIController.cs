@@ -375,7 +375,7 @@ namespace RainbowDockDesktopApp.RainbowAccountHandler
                 // second lookup by the contact's JID is tried.
                 Dictionary<string, Presence> Presences = objConts.GetPresencesFromCurrentContact();
 
-                // Errors from the fallback lookup are swallowed, which leaves Presences null.
+                // Errors from the fallback lookup are logged, and they leave Presences null.
                 try
                 {
                     if (Presences == null)
@@ -386,6 +386,7 @@ namespace RainbowDockDesktopApp.RainbowAccountHandler
                 }
                 catch (Exception ex)
                 {
+                    LogApp.Log4Net.WriteLog(IsServer_IsClient + " : " + ex.ToString(), LogApp.LogType.ERROR);
                     
                 }
 
@@ -398,6 +399,7 @@ namespace RainbowDockDesktopApp.RainbowAccountHandler
                 
 
                 LogApp.Log4Net.WriteLog(IsServer_IsClient + " : [ " + Username + " ] Total Presence Resource Count: [ " + Number_PresenceResource + " ]", LogApp.LogType.INFO);
+                if (Presences != null)
                 foreach (KeyValuePair<string, Presence> item in Presences)
                 {
                     Presence pr = item.Value;
@@ -472,6 +474,7 @@ namespace RainbowDockDesktopApp.RainbowAccountHandler
                 }
                 catch (Exception ex)
                 {
+                    LogApp.Log4Net.WriteLog(IsServer_IsClient + " : " + ex.ToString(), LogApp.LogType.ERROR);
                 }
 
                 int Number_PresenceResource = 0;
