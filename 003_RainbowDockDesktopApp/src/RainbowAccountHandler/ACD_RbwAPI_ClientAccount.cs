@@ -884,7 +884,7 @@ namespace RainbowDockDesktopApp.RainbowAccountHandler
                 ArrayList ResourceList = new ArrayList();
 
                 Dictionary<string, Presence> presences = Account.objContacts.GetPresencesFromContactJid(ServerJid);
-                foreach (KeyValuePair<string, Presence> item in presences)
+                foreach (KeyValuePair<string, Presence> item in presences ?? new Dictionary<string, Presence>())
                 {
                     Presence p = item.Value;
 
@@ -958,7 +958,7 @@ namespace RainbowDockDesktopApp.RainbowAccountHandler
         /// <summary>
         /// On success it subscribes to channel item updates, logs presence, shows the ACD tab as
         /// logged in and starts the dequeue thread. On failure it logs msg and shows the ACD tab as
-        /// failed. Every successful call adds another ChannelItemUpdated subscription and starts a
+        /// failed. Every successful call keeps a single ChannelItemUpdated subscription and starts a
         /// new queue generation.
         /// </summary>
         private void ProceedToLoginScreen(bool isSuccess, string msg)
@@ -967,6 +967,7 @@ namespace RainbowDockDesktopApp.RainbowAccountHandler
             {
                 if (isSuccess)
                 {
+                    Account.objChannels.ChannelItemUpdated -= Objdata_ChannelItemUpdated;
                     Account.objChannels.ChannelItemUpdated += Objdata_ChannelItemUpdated;
                     Account.Log_Presence();
                     FormMain.controller.ACDTab_Controller.ShowACDTabAfterLoginComplete_V2(true);
@@ -1202,7 +1203,7 @@ namespace RainbowDockDesktopApp.RainbowAccountHandler
                 }
 
 
-                string BasicNodeJid_Me = Util.GetBasicNodeJid(Account.Contact_Me.Jid_im);
+                string BasicNodeJid_Me = Account.Contact_Me != null ? Util.GetBasicNodeJid(Account.Contact_Me.Jid_im) : null;
                 if (Account.Contact_Me != null &&
                     BasicNodeJid_Me == e.Presence.BasicNodeJid )
                 {
@@ -1645,24 +1646,26 @@ namespace RainbowDockDesktopApp.RainbowAccountHandler
                         {
                             Thread.Sleep(5);
                         }
-                        if (objQueue.Count > 0)
+                        // The front item is read and removed under one lock, and only by the
+                        // current generation, so a replaced handler takes nothing.
+                        ReceivedMsg_Queue objMsg = null;
+                        lock (objQueue)
                         {
-                            // The front item is read outside the lock and removed inside it. This
-                            // works because only producers add at the end and this thread is the
-                            // only one that removes.
-                            ReceivedMsg_Queue objMsg = (ReceivedMsg_Queue)objQueue[0];
-                            lock (objQueue)
+                            if (objQueue.Count > 0 && isQueueRunning && threadId == ThreadID)
                             {
+                                objMsg = (ReceivedMsg_Queue)objQueue[0];
                                 objQueue.RemoveAt(0);
                             }
+                        }
+                        if (objMsg != null)
+                        {
                             if(objMsg.Msg.Contains("HRT_BEAT") == false)
                             {
                                 LogApp.Log4Net.WriteLog("New Event Dequeue Received:" + objMsg.Msg, LogApp.LogType.MaxLog);
                             }
-                            // Trim with a character array removes every leading and trailing
-                            // character in the set #, S, E, R, V, not the literal prefix. For
-                            // example, "#SERVER#ABC" becomes "ABC".
-                            objMsg.Msg = objMsg.Msg.Trim(("#SERVER#".ToCharArray()));
+                            // Only the literal "#SERVER#" prefix is removed. For example,
+                            // "#SERVER#ABC" becomes "ABC".
+                            objMsg.Msg = objMsg.Msg.Substring("#SERVER#".Length);
                             FormMain.controller.ACDTab_Controller.onMessageProcess_vACD(objMsg.Msg, objMsg.Creation);
                             if (objMsg.Msg.Contains("HRT_BEAT") == false)
                             {
