@@ -580,7 +580,7 @@ namespace RainbowDockDesktopApp.RainbowAccountHandler
             {
                 Contacts contactCollection = objRainbowApp.GetContacts();
                 // Tries the current contact's presences first. When that returns null, it looks
-                // them up by the contact's Jid_im, and a failure in that fallback is ignored.
+                // them up by the contact's Jid_im, and a failure in that fallback is logged.
                 Dictionary<string, Presence> currentPresence = contactCollection.GetPresencesFromCurrentContact();
                 try
                 {
@@ -590,7 +590,7 @@ namespace RainbowDockDesktopApp.RainbowAccountHandler
                         currentPresence = contactCollection.GetPresencesFromContactJid(currentContact.Jid_im);
                     }
                 }
-                catch (Exception) { }
+                catch (Exception ex) { Log4Net.WriteLog(AccountType + " : " + ex.ToString(), LogType.ERROR); }
                 // The count is 0 when no presence dictionary was found.
                 int presenceCount = 0;
                 if (currentPresence != null)
@@ -599,7 +599,7 @@ namespace RainbowDockDesktopApp.RainbowAccountHandler
                 }
                 Log4Net.WriteLog(AccountType + " : [ " + Username + " ] Total Presence Resource Count: [ " + presenceCount + " ]", LogType.INFO);
                 // Writes one line per presence resource, each repeating the total count.
-                foreach (KeyValuePair<string, Presence> keyValPair in currentPresence)
+                foreach (KeyValuePair<string, Presence> keyValPair in currentPresence ?? new Dictionary<string, Presence>())
                 {
                     Presence presence = keyValPair.Value;
                     Log4Net.WriteLog(AccountType + " : [ " + Username + " ]  Presence Resource: [ " + presence.Resource + " ] Total Count: [ " + presenceCount + " ]", LogType.INFO);
@@ -666,6 +666,7 @@ namespace RainbowDockDesktopApp.RainbowAccountHandler
                         // The loop condition is then false, and after the 20-second sleep the
                         // thread ends. A further attempt comes from the next disconnected event,
                         // which starts a new thread.
+                        if (threadID != ThreadID || isMannualLogout) break;
                         LoginRainbow();
                         Thread.Sleep(20000);
                     }
