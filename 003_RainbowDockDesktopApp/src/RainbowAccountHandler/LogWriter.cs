@@ -130,7 +130,7 @@ namespace RainbowDockDesktopApp.RainbowAccountHandler
                 }
                 try
                 {
-                    Log4Net.WriteLog(" TransCallBack Responce: callback.Result.Success [ " + callback.Result + " ]  Active_CallId [ " + Active_CallId + " ] Held_CallId [ " + Held_CallId + " ] ", LogType.INFO);
+                    Log4Net.WriteLog(" TransCallBack Responce: callback.Result.Success [ " + callback.Result.Success + " ]  Active_CallId [ " + Active_CallId + " ] Held_CallId [ " + Held_CallId + " ] ", LogType.INFO);
                 }
                 catch (Exception ex)
                 {
