@@ -22,7 +22,7 @@ namespace RainbowDockDesktopApp.RandomClasses
                 // unchanged.
                 ArrayList CRM_Masks = new ArrayList(CRM_MaskFormatsList);
 
-                string originalNumber = PhoneNumber.Trim();
+                string originalNumber = PhoneNumber?.Trim();
 
                 if (originalNumber != null && originalNumber.Trim() != String.Empty)
                 {
@@ -112,11 +112,11 @@ namespace RainbowDockDesktopApp.RandomClasses
             {
                 // "****" and "Not Known" skip the error entry; the number itself is always logged
                 // at debug level.
-                if ((PhoneNumber.Trim() != "****") && (PhoneNumber.Trim() != "Not Known"))
+                if ((PhoneNumber?.Trim() != "****") && (PhoneNumber?.Trim() != "Not Known"))
                 {
                     LogApp.Log4Net.WriteLog(ex.ToString(), LogApp.LogType.ERROR);
                 }
-                LogApp.Log4Net.WriteLog("Error & Incoming Phone Number: [ " + PhoneNumber.Trim() + " ]", LogApp.LogType.DEBUG);
+                LogApp.Log4Net.WriteLog("Error & Incoming Phone Number: [ " + PhoneNumber?.Trim() + " ]", LogApp.LogType.DEBUG);
 
                 return numbersFormated;
             }
