@@ -59,22 +59,22 @@ namespace RainbowDockDesktopApp.RandomClasses
                 if (!String.IsNullOrWhiteSpace(Fullname))
                 {
                     // The appended space means IndexOf always finds a space, so a one-word name
-                    // such as "Ann" goes whole to FirstName as "Ann " and LastName gets the empty
+                    // such as "Ann" goes whole to FirstName as "Ann" and LastName gets the empty
                     // rest. Example: "Ann Lee" becomes "Ann Lee " with the space at 3, giving
-                    // FirstName "Ann " with its trailing space and LastName "Lee ". Names that
+                    // FirstName "Ann" and LastName "Lee" with the padding trimmed. Names that
                     // were given explicitly are kept.
                     string Fullname_Temp = Fullname + " ";
 
                     if (FirstName.Trim() == string.Empty)
                     {
                         FirstName = Fullname_Temp.Substring(0,
-                            Fullname_Temp.IndexOf(' ') + 1);
+                            Fullname_Temp.IndexOf(' '));
                     }
 
                     if (LastName.Trim() == string.Empty)
                     {
                         LastName = Fullname_Temp.Substring(
-                            Fullname_Temp.IndexOf(' ') + 1);
+                            Fullname_Temp.IndexOf(' ') + 1).TrimEnd();
                     }
 
                     LogApp.Log4Net.WriteLog(
