@@ -889,7 +889,7 @@ namespace RainbowDockDesktopApp.Tab_ACD
                                 // when it is not blank. Example: a connection failure shows "Agent
                                 // login failed. Reason: LOGINUSER_FAILED_CONNECTIONFAILED" with no
                                 // teardown.
-                                if (loginresponce.Error.Trim() != "LOGINUSER_FAILED_CONNECTIONFAILED")
+                                if (loginresponce.Error.Trim() != "LOGINUSER_FAILED_CONNECTIONFAILED" && loginresponce.Error.Trim() != "LOGIN_FAILED_CREDENTIAL")
                                 {
                                     LogoutFromACD_Complete(true);
                                 }
