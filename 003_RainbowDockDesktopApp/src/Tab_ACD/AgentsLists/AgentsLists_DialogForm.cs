@@ -188,6 +188,13 @@ namespace RainbowDockDesktopApp.Tab_ACD.AgentsLists
                 // Resizes to the main form each time the lists are rebuilt.
                 SetSize();
 
+                if (controls_Queues != null)
+                {
+                    foreach (UControl_QueueAgents oldControl in controls_Queues)
+                    {
+                        oldControl.Dispose();
+                    }
+                }
                 // Assigned only after the loop completes, so an exception while building leaves
                 // both the previous controls list and the previous drop-down list in place.
                 controls_Queues = new List<UControl_QueueAgents>(controls_WithINFO_Queues);
@@ -255,13 +262,14 @@ namespace RainbowDockDesktopApp.Tab_ACD.AgentsLists
                         queueSelected = selectedQueue;
                     }
 
-                    // Selection order: the matched queue, else whatever QueueInfo queueSelected
-                    // already holds, else "All Queues" at index 0. On a first load with an unknown
+                    // Selection order: the matched queue, else the new entry with the number that
+                    // queueSelected already holds, else "All Queues" at index 0. On a first load with an unknown
                     // number, queueSelected is null, so All Queues is chosen.
                     QueueInfo q_SelectedItem = QueueInfo_ForDropDown[0];
                     if (queueSelected != null)
                     {
-                        q_SelectedItem = queueSelected;
+                        string prevNum = queueSelected.GetQueueNum();
+                        q_SelectedItem = QueueInfo_ForDropDown.FirstOrDefault(q => q.GetQueueNum() == prevNum) ?? q_SelectedItem;
                     }
                     comboBox_Queues.SelectedItem = q_SelectedItem;
 
