@@ -95,6 +95,8 @@ namespace RainbowDockDesktopApp.Tab_ACD
         #region Btn Ok -----------
         private void btn_Set_Click(object sender, EventArgs e)
         {
+            if (IsBtnProcessing)
+                return;
             try
             {
                 if (!IsBtnProcessing)
@@ -362,6 +364,11 @@ namespace RainbowDockDesktopApp.Tab_ACD
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && timer != null)
+            {
+                timer.Stop();
+                timer.Dispose();
             }
             base.Dispose(disposing);
         }
