@@ -1043,6 +1043,8 @@ namespace RainbowDockDesktopApp.Tab_ACD
 		/// </summary>
 		private void uControl_Button_WrapupClock_Click()
 		{
+			if (IsBtnProcessing)
+				return;
 			try
 			{
 				if (!IsBtnProcessing)
@@ -1068,6 +1070,8 @@ namespace RainbowDockDesktopApp.Tab_ACD
 		/// </summary>
 		private void uControl_Button_Wrapup_Click()
 		{
+			if (IsBtnProcessing)
+				return;
 			try
 			{
 				if (!IsBtnProcessing)
@@ -1093,6 +1097,8 @@ namespace RainbowDockDesktopApp.Tab_ACD
 		/// </summary>
 		private void uControl_Button_Recording_Click()
 		{
+			if (IsBtnProcessing)
+				return;
 			try
 			{
 				if (!IsBtnProcessing)
@@ -1122,6 +1128,8 @@ namespace RainbowDockDesktopApp.Tab_ACD
 		/// </summary>
 		private void uControl_Button_RaiseHand_Click()
 		{
+			if (IsBtnProcessing)
+				return;
 			try
 			{
 				if (!IsBtnProcessing)
@@ -1152,6 +1160,8 @@ namespace RainbowDockDesktopApp.Tab_ACD
 		/// </summary>
 		public void uControl_Button_Availability_Click(bool ChangeUnAvailability)
 		{
+			if (IsBtnProcessing)
+				return;
 			try
 			{
 				if (!IsBtnProcessing)
@@ -1197,6 +1207,8 @@ namespace RainbowDockDesktopApp.Tab_ACD
 
 		public void uControl_Button_Queues_Click()
 		{
+			if (IsBtnProcessing)
+				return;
 			try
 			{
 
@@ -1238,6 +1250,8 @@ namespace RainbowDockDesktopApp.Tab_ACD
 		/// </summary>
 		protected void uControl_Button_Logout_Click()
 		{
+			if (IsBtnProcessing)
+				return;
 			try
 			{
 				if (!IsBtnProcessing)
