@@ -61,6 +61,11 @@ namespace RainbowDockDesktopApp.Tab_ACD
         /// </summary>
         private int ScrollJump = 22;
 
+        /// <summary>
+        /// Pixels by which the rows overflow the panel, as last measured by Set_Scroll_Default.
+        /// </summary>
+        private int ScrollRange = 0;
+
         //======================================================================
         // Initialize
         //======================================================================
@@ -86,7 +91,12 @@ namespace RainbowDockDesktopApp.Tab_ACD
                 List<Control> Controls = new List<Control>();
                 // Old rows are removed first, so repeated calls replace the list instead of
                 // appending to it.
+                List<Control> oldRows = fLP_QueueStats.Controls.Cast<Control>().ToList();
                 fLP_QueueStats.Controls.Clear();
+                foreach (Control oldRow in oldRows)
+                {
+                    oldRow.Dispose();
+                }
 
                 foreach (csAgentGroupInfo agentQueue in status.AssociatedGroups)
                 {
@@ -222,6 +232,7 @@ namespace RainbowDockDesktopApp.Tab_ACD
                 // With rows of 20 and margin 1 and a panel 66 high, 3 rows give 0 (no thumb) and 4
                 // rows give 88 - 66 = 22.
                 int scrollDif = (ctrlSize + ctrlMarginSize) - fLP_QueueStats.Height;
+                ScrollRange = Math.Max(scrollDif, 0);
 
                 if (scrollDif > 0)
                 {
@@ -411,15 +422,21 @@ namespace RainbowDockDesktopApp.Tab_ACD
             try
             {
                 int posY = 0;
-                // Thumb offset from the top of the track, rounded down to a whole number of snap
-                // steps. Example: thumb at 40, start 26 and step 5 give 14 / 5 = 2, so the
-                // position is 10. Offsets of zero or less give 0.
+                // Thumb offset from the top of the track, scaled from the thumb's travel to the
+                // content's overflow and rounded down to a whole number of snap steps; the end of
+                // the track shows the full overflow. Offsets of zero or less give 0.
                 int posTemp = ScrollTopY - ScrollLocY_Start;
+                int thumbTravel = ScrollLocY_Final - ScrollLocY_Start;
 
-                if (posTemp > 0)
+                if (posTemp > 0 && thumbTravel > 0)
                 {
+                    posTemp = posTemp * ScrollRange / thumbTravel;
                     posTemp = posTemp / ScrollJump;
                     posY = posTemp * ScrollJump;
+                    if (ScrollTopY >= ScrollLocY_Final)
+                    {
+                        posY = ScrollRange;
+                    }
                 }
 
                 point = new Point(0, posY);
