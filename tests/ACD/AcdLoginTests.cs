@@ -18,6 +18,8 @@ namespace RainbowDock.Tests.ACD
             {
                 s.GrantAcdLicence();
                 Assert.True(Ui.Until(() => s.LoginForm.Visible), "ACD login form not shown behind the licence");
+                // the office phone needs no extension: its box shows the hint
+                Assert.Equal(ResourceStrings.GetStr_FromResources("UControl_ACD_Login_PH_PhysicalExtension"), Ui.Run(() => Reflect.Field<TextBox>(s.LoginForm, "tb_PhysicalExt").Text));
                 s.Shot("01-acd-login");
 
                 s.AgentLogin("2001", "agent2001");

@@ -214,10 +214,19 @@ namespace RainbowDockDesktopApp.Tab_ACD
                 }
 
                 string ID = this.tb_Username.Text.Trim();
-                FormMain.controller.ACDTab_Controller.ACD_AgentID = this.tb_Username.Text.Trim();
+                if (ID == GetStr_UControl_ACD_Login_Resource("UControl_ACD_Login_PH_AgentID"))
+                {
+                    ID = string.Empty;
+                }
+                FormMain.controller.ACDTab_Controller.ACD_AgentID = ID;
                 // The password is passed exactly as typed, without trimming, while the ID is
                 // trimmed. The password is also left out of the log line below.
-                FormMain.controller.ACDTab_Controller.ACD_Password = this.tb_Password.Text;
+                string Pwd = this.tb_Password.Text;
+                if (Pwd == GetStr_UControl_ACD_Login_Resource("UControl_ACD_Login_PH_Password"))
+                {
+                    Pwd = string.Empty;
+                }
+                FormMain.controller.ACDTab_Controller.ACD_Password = Pwd;
 
                 Log4Net.WriteLog("Login Agent Clicked: ACD_AgentID [ " + ID +
                     " ] PhysicalExt [ " + Phys_Ext +
@@ -492,9 +501,9 @@ namespace RainbowDockDesktopApp.Tab_ACD
                 else
                 {
                     this.tb_PhysicalExt_Enter(null, null);
+                    this.tb_PhysicalExt.Text = Phys_Ext;
                 }
                 Log4Net.WriteLog("Entering PhysicalExt [ " + Phys_Ext + " ]", LogType.INFORM);
-                this.tb_PhysicalExt.Text = Phys_Ext;
             }
             catch (Exception ex)
             {
