@@ -80,7 +80,8 @@ namespace RainbowDock.Tests.ACD
         [Fact]
         public void vBoardStats_ShowTheQueues_AndTheAgentsListFollowsTheirStates()
         {
-            using (var s = new AcdSession())
+            // Support has no call waiting, and its longest-wait figure is left from an earlier call.
+            using (var s = new AcdSession(serverSetup: v => { v.Stats["3002"]["2"] = "0"; v.Stats["3002"]["3"] = "120"; }))
             {
                 s.Acd.ACD_EnableAgentWallboard = true;
                 s.GrantAcdLicence();
@@ -97,6 +98,11 @@ namespace RainbowDock.Tests.ACD
                 Assert.Equal("3", Value(board, "lbl_CallsWaiting_Value"));
                 Assert.Equal("2", Value(board, "lbl_CallsAbandoned_Value"));
                 Assert.Equal("88%", Value(board, "lbl_ServiceLevel_Value"));
+                // all queues: the longest wait is Sales' 75 s, of a queue where calls do wait
+                var all = tiles.First(t => t.QueueNow.GroupNumber == "ALL");
+                Ui.Run(() => all.lbl_Queue_Abrv_Click(null, EventArgs.Empty));
+                Assert.StartsWith("00:01:", Value(board, "lbl_LongestWaiting_Value"));
+                Ui.Run(() => sales.lbl_Queue_Abrv_Click(null, EventArgs.Empty));
                 Assert.Equal("1", Value(board, "lbl_AgentsLoggedIn_Value"));
                 Assert.Equal("0", Value(board, "lbl_AgentsAvailable_Value"));
                 s.Shot("08-vboard");

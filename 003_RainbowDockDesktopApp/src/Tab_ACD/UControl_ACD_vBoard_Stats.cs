@@ -128,7 +128,12 @@ namespace RainbowDockDesktopApp.Tab_ACD
 
                 // Old entries are cleared first, so repeated logins do not stack duplicate entries
                 // in the bar.
+                List<Control> oldQueueControls = fLP_QueuesBar.Controls.Cast<Control>().ToList();
                 fLP_QueuesBar.Controls.Clear();
+                foreach (Control oldQueueControl in oldQueueControls)
+                {
+                    oldQueueControl.Dispose();
+                }
 
                 UControl_ACD_vBoard_Queue queueControlSelected = null;
 
@@ -671,7 +676,7 @@ namespace RainbowDockDesktopApp.Tab_ACD
 
 
                         //LongestWaitingTime
-                        if (TotalCallsWaiting > 0)
+                        if (CallsWaiting > 0)
                         {
                             Int32 LWaiting = vACDConstants.GetStat_Int(GetStatValue("3", item));
                             // The comparison is strict, so on a tie the earlier group keeps the
