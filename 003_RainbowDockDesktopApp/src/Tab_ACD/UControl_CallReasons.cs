@@ -194,8 +194,9 @@ namespace RainbowDockDesktopApp.Tab_ACD
         {
             try
             {
-                // With no match, NeglectingIndex_Secondary keeps the value set for the previously
-                // shown sub list, or -1 after Fill.
+                // With no match, NeglectingIndex_Secondary stays -1, so only "nothing selected"
+                // counts as no reason.
+                NeglectingIndex_Secondary = -1;
                 csSecondaryOutcomeData _SecondaryOutcomeData = SecondaryOutcomes.Where(q => q.Title == UControl_CallReasons.PH_SecondaryCallReason).ToList()[0];
                 NeglectingIndex_Secondary = SecondaryOutcomes.IndexOf(_SecondaryOutcomeData);
             }
