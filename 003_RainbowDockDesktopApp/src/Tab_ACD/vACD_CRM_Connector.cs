@@ -397,11 +397,17 @@ namespace RainbowDockDesktopApp.Tab_ACD
                     {
                         while (objQueue.Count == 0 && isQueueRunning && TempThreadID == ThreadID) { Thread.Sleep(100); }
 
-                        if (objQueue.Count > 0)
+                        vCallInfo item = null;
+                        lock (objQueue)
                         {
-                            var item = (vCallInfo)objQueue[0];
-                            lock (objQueue) { objQueue.RemoveAt(0); }
-
+                            if (objQueue.Count > 0 && isQueueRunning && TempThreadID == ThreadID)
+                            {
+                                item = (vCallInfo)objQueue[0];
+                                objQueue.RemoveAt(0);
+                            }
+                        }
+                        if (item != null)
+                        {
                             FormMain.controller.CRMTab_Controller.MessageProcessorCRM(item);
                         }
                     }
