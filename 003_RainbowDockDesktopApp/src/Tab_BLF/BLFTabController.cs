@@ -232,13 +232,16 @@ namespace RainbowDockDesktopApp.Tab_BLF
                 if (objMessage.Type == JsonRequests.BLF_GET_APPSETTINGS.ToString() || objMessage.Type == JsonRequests.BLF_GET_APPSETTINGS_RESPONCE.ToString())
                 {
                     var tmpSetting = JsonConvert.DeserializeObject<UserSettings>(objMessage.Value.ToString());
-                    // Replaces the whole settings object, so copies taken earlier keep the old
-                    // values.
-                    this.SettingObj_BLF = tmpSetting;
+                    lock (objLock)
+                    {
+                        // Replaces the whole settings object, so copies taken earlier keep the old
+                        // values.
+                        this.SettingObj_BLF = tmpSetting;
 
-                    // The validated result replaces the deserialised object again before anything
-                    // reads it.
-                    this.SettingObj_BLF = BLF_HelperMethods.Validate_DBSettings(this.SettingObj_BLF);
+                        // The validated result replaces the deserialised object again before anything
+                        // reads it.
+                        this.SettingObj_BLF = BLF_HelperMethods.Validate_DBSettings(this.SettingObj_BLF);
+                    }
 
                     // Each settings reply discards the previous API controller and signs in again
                     // with the stored credentials.
