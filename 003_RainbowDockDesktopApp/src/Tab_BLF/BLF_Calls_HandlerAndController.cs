@@ -519,7 +519,7 @@ namespace RainbowDockDesktopApp.Tab_BLF
         /// Checks the event against each busy slot (one with both a CallID and a Call_Current). An
         /// event whose ID differs from the stored one but has the same first '#' segment and a
         /// different second segment is treated as the same call reported by another device and is
-        /// suppressed; either slot matching is enough. Example: stored "A#1", incoming "A#2", so
+        /// suppressed unless it is ACCEPTED; either slot matching is enough. Example: stored "A#1", incoming "A#2", so
         /// the result is false. Suppressed events can still re-point the slot to the new ID, so
         /// later events on that device match directly.
         /// </summary>
@@ -560,8 +560,8 @@ namespace RainbowDockDesktopApp.Tab_BLF
                                 }
 
                                 // An ACCEPTED event re-points the slot to the answering device's
-                                // ID whatever its device type; this runs after the branch above,
-                                // so both may apply to one event.
+                                // ID whatever its device type and lets the event go ahead; this
+                                // runs after the branch above, so both may apply to one event.
                                 if (call.CallStatus == Call.Status.ACCEPTED)
                                 {
                                     Log4Net.WriteLog("Updating CallID  - Old DeviceType == " + BLF_Call_01.Call_Current.DeviceType +
@@ -572,6 +572,7 @@ namespace RainbowDockDesktopApp.Tab_BLF
                                         " ]. ", LogType.INFO);
                                     BLF_Call_01.CallID = call.Id;
                                     BLF_Call_01.Call_Current = call;
+                                    IsToBeprocessed = true;
                                 }
                             }
                         }
@@ -617,6 +618,7 @@ namespace RainbowDockDesktopApp.Tab_BLF
                                             " ]. ", LogType.INFO);
                                         BLF_Call_02.CallID = call.Id;
                                         BLF_Call_02.Call_Current = call;
+                                        IsToBeprocessed = true;
                                     }
                                 }
                             }
