@@ -172,8 +172,8 @@ namespace RainbowDockDesktopApp.Tab_BLF
     {
         /// <summary>
         /// Orders users by numeric extension, with blank extensions after filled ones.
-        /// Convert.ToInt32 throws on a non-numeric extension. When both are blank the result is 1,
-        /// so their relative order is not consistent.
+        /// Convert.ToInt32 throws on a non-numeric extension. When both are blank the result is 0,
+        /// so they compare as equal.
         /// </summary>
         public int Compare(UsersEntity x, UsersEntity y)
         {
@@ -187,7 +187,7 @@ namespace RainbowDockDesktopApp.Tab_BLF
             {
                 if (string.IsNullOrWhiteSpace(x.phonePbx))
                 {
-                    return 1;
+                    return string.IsNullOrWhiteSpace(y.phonePbx) ? 0 : 1;
                 }
                 else if (string.IsNullOrWhiteSpace(y.phonePbx))
                 {
