@@ -386,7 +386,7 @@ namespace RainbowDockDesktopApp.Tab_CRM
         /// <summary>
         /// Static, so all popups share it: whichever popup was raised most recently sets it.
         /// </summary>
-        private static DateTime KeepOnTop_Time = DateTime.Now;
+        private static DateTime KeepOnTop_Time = DateTime.MinValue;
         /// <summary>
         /// Returns true only when the CRM tab is licensed and a popup was raised less than 2000 ms
         /// ago. For example, asking 1500 ms after the raise gives true, and asking 3000 ms after
