@@ -286,6 +286,7 @@ namespace RainbowDockDesktopApp.Tab_CRM
         /// </summary>
         private static void OnBrowserClosing_Option1(object sender, FormClosingEventArgs e)
         {
+            if (e.CloseReason == CloseReason.ApplicationExitCall || e.CloseReason == CloseReason.WindowsShutDown) return;
             e.Cancel = true;
             webPage_Popup_Option1.Navigate(@"", @"Blank");
             webPage_Popup_Option1.Hide();
@@ -295,6 +296,7 @@ namespace RainbowDockDesktopApp.Tab_CRM
         /// </summary>
         private static void OnBrowserClosing_Option2(object sender, FormClosingEventArgs e)
         {
+            if (e.CloseReason == CloseReason.ApplicationExitCall || e.CloseReason == CloseReason.WindowsShutDown) return;
             e.Cancel = true;
             webPage_Popup_Option2.Navigate(@"", @"Blank");
             webPage_Popup_Option2.Hide();
