@@ -30,6 +30,7 @@ namespace RainbowDockDesktopApp.Tab_Settings
         /// no new check. It is reset to false both after a normal return and in the catch.
         /// </summary>
         private bool isChecking;
+        private readonly object isCheckingLock = new object();
         /// <summary>
         /// Holds the language list built by Get_Languages. The combo box is bound to that ArrayList
         /// itself, taken from this BindingSource's DataSource, not to the BindingSource.
@@ -364,9 +365,15 @@ namespace RainbowDockDesktopApp.Tab_Settings
         {
             try
             {
-                if (!isChecking)
+                bool startCheck;
+                lock (isCheckingLock)
                 {
-                    isChecking = true;
+                    startCheck = !isChecking;
+                    if (startCheck)
+                        isChecking = true;
+                }
+                if (startCheck)
+                {
                     // Runs synchronously on the worker thread, so isChecking stays true for the
                     // whole call and is reset only after it returns or throws.
                     FormMain.controller.autoLoginHandlerClass_Obj.AskforUpdate(AutoLoginHandlerClass.RainbowDockFiles_ZIP_URL_Path, AutoLoginHandlerClass.RainbowDock_Version_File_Path, true);
