@@ -84,7 +84,7 @@ namespace vCOMConfig
 			}
 			catch(Exception ex)
 			{
-                string msg = ex.Message;
+                LogApp.Log4Net.WriteException(ex);
 			}
 			return objResult;
 		}
