@@ -71,7 +71,7 @@ namespace vCOMConfig
         public static bool IsDefault(string strToCheck)
         {
             string objAlphaPattern = strToCheck;
-            Regex objAlphaPat = new Regex("[^a-zA-Z -_.]");
+            Regex objAlphaPat = new Regex("[^a-zA-Z \\-_.]");
             return !objAlphaPat.IsMatch(objAlphaPattern);
 
         }
@@ -178,7 +178,7 @@ namespace vCOMConfig
 			bool retVal=	false;
 			try
 			{
-				if(Regex.IsMatch(strInputIP.Trim() ,@"\b(?:(?:25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)\.){3}(?:25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)\b"))	
+				if(Regex.IsMatch(strInputIP.Trim() ,@"^(?:(?:25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)\.){3}(?:25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)$"))	
 					retVal=	true;						
 			}	
 			catch(System.Exception ex)
