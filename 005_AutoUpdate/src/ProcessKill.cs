@@ -32,14 +32,16 @@ namespace AutoUpdate
                 // processes by image name rather than by process id.
                 startInfo.Arguments = "/F /IM " + Program.ExeName ?? "";
 
-                Process process = new Process();
-                process.StartInfo = startInfo;
-                // The timed wait that follows covers only taskkill's own run, up to 30 seconds,
-                // and a timeout is neither reported nor acted on.
-                process.Start();
+                using (Process process = new Process())
+                {
+                    process.StartInfo = startInfo;
+                    // The timed wait that follows covers only taskkill's own run, up to 30 seconds,
+                    // and a timeout is neither reported nor acted on.
+                    process.Start();
 
-                // Wait for the process to finish
-                process.WaitForExit(30000); // Wait for a maximum of 30 seconds
+                    // Wait for the process to finish
+                    process.WaitForExit(30000); // Wait for a maximum of 30 seconds
+                }
             }
             catch (Exception ex)
             {
@@ -113,6 +115,8 @@ namespace AutoUpdate
                 // Get a list of processes with the same name as the executable
                 Process[] processes = Process.GetProcessesByName(Path.GetFileNameWithoutExtension(exePath));
 
+                try
+                {
                 // Iterate through the processes and kill them
                 foreach (Process process in processes)
                 {
@@ -130,6 +134,14 @@ namespace AutoUpdate
                 }
 
                 return false; // Process not found or failed to kill
+                }
+                finally
+                {
+                    foreach (Process p in processes)
+                    {
+                        p.Dispose();
+                    }
+                }
             }
             catch (Exception ex)
             {
@@ -149,6 +161,8 @@ namespace AutoUpdate
                 // Get a list of processes with the same name as the executable
                 Process[] processes = Process.GetProcessesByName(Path.GetFileNameWithoutExtension(exePath));
 
+                try
+                {
                 // Log the first running process found
                 foreach (Process process in processes)
                 {
@@ -170,6 +184,14 @@ namespace AutoUpdate
                 }
 
                 return false; // Process not found
+                }
+                finally
+                {
+                    foreach (Process p in processes)
+                    {
+                        p.Dispose();
+                    }
+                }
             }
             catch (Exception ex)
             {
