@@ -334,7 +334,14 @@ namespace AutoUpdate
 
                 // Closing the dialog ends the ShowDialog loop on the window thread, letting
                 // StartAutoUpdateFrm return.
-                frm2.Close();
+                if (frm2.InvokeRequired)
+                {
+                    frm2.Invoke(new MethodInvoker(frm2.Close));
+                }
+                else
+                {
+                    frm2.Close();
+                }
 
             }
             catch (Exception ex)
