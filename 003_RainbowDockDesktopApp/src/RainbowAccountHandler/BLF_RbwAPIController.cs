@@ -916,6 +916,7 @@ namespace RainbowDockDesktopApp.RainbowAccountHandler
                         }
                         catch (Exception ex1) { }
 
+                        if (TimerThreadID != ThreadID || isMannualLogout) break;
                         LoginRainbow();
 
 
