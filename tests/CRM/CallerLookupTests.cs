@@ -10,7 +10,7 @@ using Xunit;
 
 namespace RainbowDock.Tests.CRM
 {
-    /// <summary>C1 branches, from the ACD tab's hand-over of a queue call (the found caller runs end to end in CrmOnAcdCallTests).</summary>
+    /// <summary>Caller lookup branches, from the ACD tab's hand-over of a queue call (the found caller runs end to end in CrmOnAcdCallTests).</summary>
     public class CallerLookupTests
     {
         private static CrmPanel OpenOnTheCallCard()

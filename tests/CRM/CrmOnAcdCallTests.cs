@@ -10,7 +10,7 @@ using Xunit;
 
 namespace RainbowDock.Tests.CRM
 {
-    /// <summary>C1 and C2 end to end: a queue call from the contact-centre server stand-in to a signed-in agent.</summary>
+    /// <summary>Caller lookup and the helpdesk pop-up end to end: a queue call from the contact-centre server stand-in to a signed-in agent.</summary>
     public class CrmOnAcdCallTests
     {
         [Fact]

@@ -17,7 +17,7 @@ using Xunit;
 
 namespace RainbowDock.Tests.CRM
 {
-    /// <summary>C3-C6: the CRM tab's settings, saved to Configs/TabCRM_Settings.json and read back at the next start.</summary>
+    /// <summary>The CRM tab's settings, saved to Configs/TabCRM_Settings.json and read back at the next start.</summary>
     public class CrmSettingsTests
     {
         /// <summary>Raises a control's Click or left MouseDown as the user's press does.</summary>
@@ -49,19 +49,19 @@ namespace RainbowDock.Tests.CRM
                 UControl_CRM tab = panel.Form.uControl_CRM1;
                 Assert.True(Ui.Run(() => tab.Visible));
 
-                // C3: choose the CRM from the list.
+                // choose the CRM from the list.
                 Press(Reflect.Field<Label>(tab, "lbl_CRM_SelectArrow"), true);
                 Press(Option(Reflect.Field<ContextMenuCustom_CRMList>(tab, "m_popedContainerFor_CRMList"), l => l.Text == "Freshservice"));
                 Assert.Equal("Freshservice", Ui.Run(() => Reflect.Field<Label>(tab, "lbl_CRM_Text").Text));
 
-                // C4: the FreshService dialog; the URL is typed with a trailing '/'.
+                // the FreshService dialog; the URL is typed with a trailing '/'.
                 var fresh = OpenDialog<SaveConfigFormFreshService>(panel, Reflect.Field<Button>(tab, "btn_Configure"));
                 CrmPanel.Shot("settings-1-freshservice");
                 Ui.Run(() => { fresh.tb_DomainURL.Text = CrmPanel.BaseUrl + "/"; fresh.tb_APIKey.Text = FreshServiceHost.DefaultApiKey; });
                 Ui.Run(() => Reflect.Field<Button>(fresh, "btn_Save").PerformClick());
                 Assert.True(Ui.Until(() => !fresh.Visible));
 
-                // C5: the lookup-masks dialog: add two, remove one (it goes back to the text box), close.
+                // the lookup-masks dialog: add two, remove one (it goes back to the text box), close.
                 var masks = OpenDialog<Form_LookupMasks>(panel, Reflect.Field<Button>(tab, "btn_LookupMasks"));
                 var list = Reflect.Field<ListBox>(masks, "lb_MaskFormat");
                 foreach (string mask in new[] { "0#### ######", "(####) ###-###" })
@@ -76,7 +76,7 @@ namespace RainbowDock.Tests.CRM
                 Ui.Run(() => Reflect.Field<Button>(masks, "btn_Close").PerformClick());
                 Assert.True(Ui.Until(() => !masks.Visible));
 
-                // C6: display options: no outbound pops, the form on ringing, a new window each time.
+                // display options: no outbound pops, the form on ringing, a new window each time.
                 Press(Reflect.Field<Label>(tab, "cb_PopOutboundCalls"));
                 Press(Reflect.Field<Label>(tab, "lbl_DisplayForm_Status_SelectArrow"), true);
                 Press(Option(Reflect.Field<ContextMenuCustom_DisplayMethods>(tab, "m_popedContainerFor_DisplayForm_Status"), l => (string)l.Tag == "CallStatus_Ringing"));

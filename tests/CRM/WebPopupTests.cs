@@ -10,7 +10,7 @@ using WebView2 = Microsoft.Web.WebView2.WinForms.WebView2;
 
 namespace RainbowDock.Tests.CRM
 {
-    /// <summary>C2 and C8: the helpdesk page pops up on the call states the display settings name.</summary>
+    /// <summary>The helpdesk page pops up on the call states the display settings name.</summary>
     public class WebPopupTests
     {
         private static csTelephonyEvent Call(string caller, string cstaCallId, CSTAAgentStates state)
@@ -62,7 +62,7 @@ namespace RainbowDock.Tests.CRM
                 Assert.True(Ui.Until(() => panel.FreshService.Queries.ToArray().Any(q => q.Contains("+441632960002"))));
                 Assert.False(Ui.Until(() => CrmPanel.Popups().Length != 2, 1500));
 
-                // C8: the link reloads the page.
+                // the link reloads the page.
                 Ui.Run(() => Reflect.Field<WebView2>(ringing, "webView21").Source = new System.Uri("about:blank"));
                 Ui.Run(() => typeof(WebPage_Popup).GetMethod("lbl_NavigationLink_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(ringing, new object[] { null, null }));
                 Assert.Equal(ticketPage, Shown(ringing));

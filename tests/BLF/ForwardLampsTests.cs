@@ -7,7 +7,7 @@ using Xunit;
 
 namespace RainbowDock.Tests.BLF
 {
-    public class B8_ForwardLampsTests
+    public class ForwardLampsTests
     {
         private static void DockRelays(BlfPanel p, string user, bool activated, string number)
         {
@@ -24,7 +24,7 @@ namespace RainbowDock.Tests.BLF
             using (var p = new BlfPanel())
             {
                 p.Login();
-                Assert.True(Ui.Until(() => B1_TilesTests.Lamp(p, "bob@example.com") == "Available"));
+                Assert.True(Ui.Until(() => TilesTests.Lamp(p, "bob@example.com") == "Available"));
 
                 // up: the user's own forward, changed on the far side, is published to the dock server
                 FarSide.SetCallForward("alice@example.com", true, "2003");
@@ -37,12 +37,12 @@ namespace RainbowDock.Tests.BLF
 
                 // down: the dock server relays every user's settings, and the lamps follow
                 DockRelays(p, "bob@example.com", true, "DONOTDISTURB");
-                Assert.True(Ui.Until(() => B1_TilesTests.Lamp(p, "bob@example.com") == "Do Not Disturb"));
+                Assert.True(Ui.Until(() => TilesTests.Lamp(p, "bob@example.com") == "Do Not Disturb"));
                 DockRelays(p, "bob@example.com", true, "+441632960003");
-                Assert.True(Ui.Until(() => B1_TilesTests.Lamp(p, "bob@example.com") == "Call Forwarding"));
+                Assert.True(Ui.Until(() => TilesTests.Lamp(p, "bob@example.com") == "Call Forwarding"));
                 DockRelays(p, "bob@example.com", false, "");
-                Assert.True(Ui.Until(() => B1_TilesTests.Lamp(p, "bob@example.com") == "Available"));
-                Assert.Equal("Available", Ui.Run(() => B1_TilesTests.Lamp(p, "dave@example.com")));
+                Assert.True(Ui.Until(() => TilesTests.Lamp(p, "bob@example.com") == "Available"));
+                Assert.Equal("Available", Ui.Run(() => TilesTests.Lamp(p, "dave@example.com")));
             }
         }
     }

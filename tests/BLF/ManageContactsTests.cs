@@ -7,7 +7,7 @@ using Xunit;
 
 namespace RainbowDock.Tests.BLF
 {
-    public class B7_ManageContactsTests
+    public class ManageContactsTests
     {
         [Fact]
         public void ManageContacts_ShowsOnlyThePickedGroupsAndUsers_AndTheDockServerKeepsThem()

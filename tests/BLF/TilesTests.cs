@@ -8,7 +8,7 @@ using Xunit;
 
 namespace RainbowDock.Tests.BLF
 {
-    public class B1_TilesTests
+    public class TilesTests
     {
         [Fact]
         public void AfterDockLogin_ColleaguesShowAsTilesInTheirGroups_AndFollowFarSidePresence()

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace RainbowDock.Tests.BLF
 {
-    public class B5_OwnCallsTests
+    public class OwnCallsTests
     {
         private static bool Shows(UControl_CallInfo slot, string state)
         {

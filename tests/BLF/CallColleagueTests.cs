@@ -9,7 +9,7 @@ using Xunit;
 
 namespace RainbowDock.Tests.BLF
 {
-    public class B3_CallColleagueTests
+    public class CallColleagueTests
     {
         private static bool Rings(string login, string status = "RINGING")
         {
@@ -28,7 +28,7 @@ namespace RainbowDock.Tests.BLF
             {
                 p.Login();
                 var bob = Ui.Run(() => p.Tile("bob@example.com"));
-                Assert.True(Ui.Until(() => B1_TilesTests.Lamp(p, "bob@example.com") == "Available" && Reflect.Field<ToolStripDropDown>(bob, "m_poperContainerFor_Menu_BLF_User") != null));
+                Assert.True(Ui.Until(() => TilesTests.Lamp(p, "bob@example.com") == "Available" && Reflect.Field<ToolStripDropDown>(bob, "m_poperContainerFor_Menu_BLF_User") != null));
 
                 // (a) double-click on bob's tile calls his extension
                 Ui.Run(() =>

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace RainbowDock.Tests.BLF
 {
-    public class B10_CloseTests
+    public class CloseTests
     {
         [Fact]
         public void Logout_ClosesTheBlfSessionTilesAndTitle()

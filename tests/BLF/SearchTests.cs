@@ -5,7 +5,7 @@ using Xunit;
 
 namespace RainbowDock.Tests.BLF
 {
-    public class B2_SearchTests
+    public class SearchTests
     {
         [Fact]
         public void TypingInSearch_NarrowsTheTiles_AlsoWithCapitals()

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace RainbowDock.Tests.BLF
 {
-    public class B6_GearMenuTests
+    public class GearMenuTests
     {
         private static string[] SupportOrder(BlfPanel p)
         {

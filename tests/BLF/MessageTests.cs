@@ -8,7 +8,7 @@ using Xunit;
 
 namespace RainbowDock.Tests.BLF
 {
-    public class B4_MessageTests
+    public class MessageTests
     {
         [Fact]
         public void MessageRow_SendsAnInstantMessageToTheColleague_AndCloses()
