@@ -4,7 +4,7 @@
 # backslash paths; under xvfb-run -a where there is no screen). The dock server stops with the panel.
 # Build first: dotnet build RainbowDock.sln. Arguments go to RainbowDock.exe (e.g. AUTOUpdate).
 cd "$(dirname "$0")" || exit 1
-PANEL=003_RainbowDockDesktopApp/bin/Debug/net48
+PANEL=RainbowDockDesktopApp/bin/Debug/net48
 DOCK=stubs/DockServer/bin/Debug/net48
 PORT=$(sed -n 's/.*key="DockServerPort_Primary" value="\([0-9]*\)".*/\1/p' "$PANEL/RainbowDock.exe.config")
 mono "$DOCK/DockServer.exe" 127.0.0.1 "${PORT:-5300}" &

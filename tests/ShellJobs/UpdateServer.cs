@@ -56,7 +56,7 @@ namespace RainbowDock.Tests.ShellJobs
             {
                 Directory.CreateDirectory(Path.Combine(dir, "RainbowDock"));
                 string exe = Path.Combine(dir, "RainbowDock", "AutoUpdate.exe");
-                const string source = @"/* stands in for the updater 005 builds: records how it was started */
+                const string source = @"/* stands in for the updater AutoUpdate builds: records how it was started */
 class P { static void Main(string[] a) { System.IO.File.WriteAllText(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, ""started.txt""), string.Join(""|"", a)); } }";
                 var options = new CompilerParameters { GenerateExecutable = true, OutputAssembly = exe };
                 CompilerResults built = CodeDomProvider.CreateProvider("CSharp").CompileAssemblyFromSource(options, source);
