@@ -1,10 +1,13 @@
 /*
  * Small static helpers: the running assembly's version and a user agent built from it, the
  * websocket scheme for the primary or secondary server, a licence check per tab, readable texts
- * for two websocket-sharp close reasons, and a full name joined from its parts. Each catches its
- * own exceptions and returns its default value instead.
+ * for two websocket-sharp close reasons, a full name joined from its parts, and the clearing of a
+ * control list with disposal of the removed controls. Each but the last catches its own
+ * exceptions and returns its default value instead.
  */
 using System;
+using System.Linq;
+using System.Windows.Forms;
 
 using JsonMessagesRainbow;
 
@@ -24,6 +27,20 @@ namespace RainbowDockDesktopApp.RandomClasses
                 LogApp.Log4Net.WriteLog(ex.ToString(), LogApp.LogType.ERROR);
             }
             return AppVersion;
+        }
+
+        /// <summary>
+        /// Takes every control off the collection and disposes it, so replaced rows do not keep
+        /// their window handles.
+        /// </summary>
+        public static void ClearAndDispose(Control.ControlCollection controls)
+        {
+            Control[] oldControls = controls.Cast<Control>().ToArray();
+            controls.Clear();
+            foreach (Control oldControl in oldControls)
+            {
+                oldControl.Dispose();
+            }
         }
 
         public static string Get_UserAgent_ForWebRequest()

@@ -43,9 +43,7 @@ namespace RainbowDockDesktopApp.Tab_ACD
             {
                 var AddedHeight = 17;
                 var ListControls = new List<Control>();
-                var OldControls = fLP_Main.Controls.Cast<Control>().ToList();
-                fLP_Main.Controls.Clear();
-                foreach (var old in OldControls) { old.Dispose(); }
+                RandomClasses.GenericMethod.ClearAndDispose(fLP_Main.Controls);
                 
                 foreach (var item in ListContacts)
                 {    

@@ -91,12 +91,7 @@ namespace RainbowDockDesktopApp.Tab_ACD
                 List<Control> Controls = new List<Control>();
                 // Old rows are removed first, so repeated calls replace the list instead of
                 // appending to it.
-                List<Control> oldRows = fLP_QueueStats.Controls.Cast<Control>().ToList();
-                fLP_QueueStats.Controls.Clear();
-                foreach (Control oldRow in oldRows)
-                {
-                    oldRow.Dispose();
-                }
+                RandomClasses.GenericMethod.ClearAndDispose(fLP_QueueStats.Controls);
 
                 foreach (csAgentGroupInfo agentQueue in status.AssociatedGroups)
                 {

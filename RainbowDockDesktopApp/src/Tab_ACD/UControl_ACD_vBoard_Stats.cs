@@ -128,12 +128,7 @@ namespace RainbowDockDesktopApp.Tab_ACD
 
                 // Old entries are cleared first, so repeated logins do not stack duplicate entries
                 // in the bar.
-                List<Control> oldQueueControls = fLP_QueuesBar.Controls.Cast<Control>().ToList();
-                fLP_QueuesBar.Controls.Clear();
-                foreach (Control oldQueueControl in oldQueueControls)
-                {
-                    oldQueueControl.Dispose();
-                }
+                RandomClasses.GenericMethod.ClearAndDispose(fLP_QueuesBar.Controls);
 
                 UControl_ACD_vBoard_Queue queueControlSelected = null;
 

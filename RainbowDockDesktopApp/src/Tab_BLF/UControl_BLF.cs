@@ -235,11 +235,8 @@ namespace RainbowDockDesktopApp.Tab_BLF
                         // screen: groups A, B, C become C, B, A in the collection, so A docks
                         // first and the panel reads A, B, C from top to bottom.
                         controlList.Reverse();
-                        Control[] oldGroups = panel_BLF_Groups.Controls.Cast<Control>().ToArray();
-                        panel_BLF_Groups.Controls.Clear();
+                        GenericMethod.ClearAndDispose(panel_BLF_Groups.Controls);
                         panel_BLF_Groups.Controls.AddRange(controlList.ToArray());
-                        foreach (Control oldGroup in oldGroups)
-                            oldGroup.Dispose();
                         this.ResumeLayout();
                         this.Parent.Focus(); //this will remove the focusing Highlights on Setings Btn
                     }

@@ -57,12 +57,7 @@ namespace RainbowDockDesktopApp.Tab_ACD.ACD_OtherClasses
                 }
                 int lbl_UnavailabilityReason_Height = 17;
                 List<Control> controlList = new List<Control>();
-                Control[] oldRows = fLP_Main.Controls.Cast<Control>().ToArray();
-                fLP_Main.Controls.Clear();
-                foreach (Control oldRow in oldRows)
-                {
-                    oldRow.Dispose();
-                }
+                RandomClasses.GenericMethod.ClearAndDispose(fLP_Main.Controls);
                 foreach (var record in AbsenseReasons)
                 {
                     // Each entry is cast to string; a non-string entry throws, and since rows are

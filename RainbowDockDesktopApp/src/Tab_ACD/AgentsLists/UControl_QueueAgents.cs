@@ -59,10 +59,7 @@ namespace RainbowDockDesktopApp.Tab_ACD.AgentsLists
                 List<csAgentStateMini> agentList_Filtered = Filter_Queue_AgentsList(queue_Info.GroupNumber, agentList_Mini, DisplayLoggedout)
                                                             .OrderBy(o => o.Name).ToList();
 
-                Control[] oldControls = fLP_Agents.Controls.Cast<Control>().ToArray();
-                fLP_Agents.Controls.Clear();
-                foreach (Control oldControl in oldControls)
-                    oldControl.Dispose();
+                GenericMethod.ClearAndDispose(fLP_Agents.Controls);
 
                 List<Control> List_UControl_Agents = new List<Control>();
 

@@ -69,13 +69,7 @@ namespace RainbowDockDesktopApp.Tab_CRM.ContextMenuCustom_TabCRM
                 List<Control> ctrlList = new List<Control>();
                 // Clearing first removes the designer's placeholder label and any rows from an
                 // earlier call, so repeated fills do not stack rows.
-                var oldCtrls = new Control[fLP_Main.Controls.Count];
-                fLP_Main.Controls.CopyTo(oldCtrls, 0);
-                fLP_Main.Controls.Clear();
-                foreach (Control oldCtrl in oldCtrls)
-                {
-                    oldCtrl.Dispose();
-                }
+                RandomClasses.GenericMethod.ClearAndDispose(fLP_Main.Controls);
 
                 foreach (string aVal in crmList)
                 {

@@ -110,11 +110,7 @@ namespace RainbowDockDesktopApp.Tab_CRM.ContextMenuCustom_TabCRM
 
                 // Clearing removes the designer's placeholder and any earlier rows before the new
                 // rows are added.
-                for (int i = fLP_Main.Controls.Count - 1; i >= 0; i--)
-                {
-                    fLP_Main.Controls[i].Dispose();
-                }
-                fLP_Main.Controls.Clear();
+                RandomClasses.GenericMethod.ClearAndDispose(fLP_Main.Controls);
 
                 // The label shows translated text while Tag keeps the language-independent key,
                 // which is the value compared and reported.
