@@ -49,6 +49,12 @@ namespace RainbowDock.Tests.ACD
                 Assert.True(s.WaitLoggedIn(), "agent not logged in again");
                 System.Threading.Thread.Sleep(1500);
                 Assert.True(s.Acd.RainbowAgent_LoggedIn && s.Server.Agent("2001").IsLoggedIn, "second session torn down");
+
+                // the agent password is not saved in plain text, and the next start reads it back
+                Assert.NotEqual("agent2001", PanelState.Saved("ACD_Password"));
+                PanelState.ReloadConfig();
+                s.Acd.Load_AppConfig();
+                Assert.Equal("agent2001", s.Acd.ACD_Password);
             }
         }
 

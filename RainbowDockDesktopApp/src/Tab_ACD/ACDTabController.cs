@@ -257,8 +257,12 @@ namespace RainbowDockDesktopApp.Tab_ACD
                 ACD_AgentUser_ForAutoConnectionCheck = ConfigurationManager.AppSettings["ACD_AgentUser_ForAutoConnectionCheck"].ToString().Trim();
                 ACD_AgentID = ConfigurationManager.AppSettings["ACD_AgentID"].ToString().Trim();
                 // The password and the physical extension are read without Trim, so surrounding
-                // spaces are kept.
+                // spaces are kept. The password is saved encrypted; a value that does not decrypt,
+                // such as one saved in plain text before, is used as it stands.
                 ACD_Password = ConfigurationManager.AppSettings["ACD_Password"].ToString();
+                string decrypted = new LicCryptography().DecryptOrder(ACD_Password);
+                if (decrypted != "Invalid Key,False")
+                    ACD_Password = decrypted;
                 AgentDeviceOption = ConfigurationManager.AppSettings["AgentDeviceOption"].ToString().Trim();
                 ACD_PhysicalExtension = ConfigurationManager.AppSettings["ACD_PhysicalExtension"].ToString();
                 ACD_EnableAgentWallboard = Convert.ToBoolean(ConfigurationManager.AppSettings["ACD_EnableAgentWallboard"].ToString().Trim());

@@ -225,7 +225,8 @@ namespace RainbowDockDesktopApp.Tab_Settings
 
                 RainbowDockDesktopApp.DockClasses.ConfigSaveClass.SaveSetting("ACD_AgentUser_ForAutoConnectionCheck", UNameForAutoCheck);
                 RainbowDockDesktopApp.DockClasses.ConfigSaveClass.SaveSetting("ACD_AgentID", AgentID);
-                RainbowDockDesktopApp.DockClasses.ConfigSaveClass.SaveSetting("ACD_Password", Password);
+                // Saved encrypted, as the main password is; Load_AppConfig decrypts it.
+                RainbowDockDesktopApp.DockClasses.ConfigSaveClass.SaveSetting("ACD_Password", new RainbowDockDesktopApp.RandomClasses.LicCryptography().EncryptNewOrder(Password));
                 if (AgentDeviceOption != "other")
                 {
                     ExtInAction = "";
