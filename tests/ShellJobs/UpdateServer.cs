@@ -18,11 +18,11 @@ namespace RainbowDock.Tests.ShellJobs
         public string Version = "9.9.0.0";
         public string ZipContentType = "application/zip";
         private readonly HttpListener listener = new HttpListener();
-        private readonly byte[] zip;
+        public byte[] Zip;
 
         public UpdateServer()
         {
-            zip = BuildZip();
+            Zip = BuildZip();
             listener.Prefixes.Add("http://127.0.0.1:" + Panel.UpdatePort + "/");
             listener.Start();
             new Thread(Serve) { IsBackground = true }.Start();
@@ -37,7 +37,7 @@ namespace RainbowDock.Tests.ShellJobs
                 string path = ctx.Request.Url.AbsolutePath;
                 byte[] body = null;
                 if (path == "/rainbowdock_version_v2.txt") { body = Encoding.ASCII.GetBytes(Version); ctx.Response.ContentType = "text/plain"; }
-                else if (path == "/rainbowdock_v2.zip") { body = zip; ctx.Response.ContentType = ZipContentType; }
+                else if (path == "/rainbowdock_v2.zip") { body = Zip; ctx.Response.ContentType = ZipContentType; }
                 if (body == null) ctx.Response.StatusCode = 404;
                 else
                 {

@@ -57,6 +57,17 @@ namespace RainbowDock.Tests.ShellJobs
                 Assert.True(Ui.Until(() => panel.Form.Visible, 5000));
                 Assert.True(Ui.Until(() => !Application.OpenForms.OfType<AutoUpdateFrm>().Any(), 5000));
                 Assert.False(Directory.Exists(Updates) && Directory.GetFiles(Updates, "*", SearchOption.AllDirectories).Any());
+
+                // a download that is no zip at all: no update, and the panel comes back
+                web.ZipContentType = "application/zip";
+                web.Zip = new byte[] { 1, 2, 3 };
+                Assert.True(Ui.Until(() => !Reflect.Field<bool>(panel.Form.uControl_Settings1, "isChecking"), 5000));
+                Panel.Click(panel.Form.uControl_Settings1, "lbl_CheckUpdates_Click");
+                Panel.AnswerBox(DialogResult.Yes);
+                Assert.True(SpinUntil(() => Directory.Exists(Updates) && Directory.GetFiles(Updates, "*.zip", SearchOption.AllDirectories).Any(), 20000));
+                Assert.True(Ui.Until(() => !Application.OpenForms.OfType<AutoUpdateFrm>().Any(), 10000));
+                Assert.True(Ui.Until(() => panel.Form.Visible, 5000));
+                Directory.Delete(Updates, true);
             }
         }
 

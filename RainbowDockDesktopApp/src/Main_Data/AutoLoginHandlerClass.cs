@@ -85,8 +85,9 @@ namespace RainbowDockDesktopApp.Main_Data
                         FormMain.controller.formMain.ShowMainForm(false);
 
                         Thread thr = new Thread(new ParameterizedThreadStart(this.StartDownload));
-                        thr.Start(ZIPFiles_URL_Path);
                         this.frm = new AutoUpdateFrm();
+                        // The download starts once the form is shown, so the thread can close it.
+                        this.frm.Shown += delegate { thr.Start(ZIPFiles_URL_Path); };
                         this.frm.ShowDialog();
                     }
                     else
@@ -127,7 +128,7 @@ namespace RainbowDockDesktopApp.Main_Data
                 // Continue Downloading Slient Update.
                 this.Download(ZIPFiles_URL_Path);
 
-                this.frm.Close();
+                this.frm.Invoke(new MethodInvoker(this.frm.Close));
             }
             catch (Exception ex)
             {
@@ -211,6 +212,8 @@ namespace RainbowDockDesktopApp.Main_Data
             catch (Exception ex)
             {
                 LogApp.Log4Net.WriteLog(ex.ToString(), LogApp.LogType.ERROR);
+                // No update follows: show the main form that was hidden for it.
+                FormMain.controller.formMain.ShowMainForm(true);
             }
         }
 
@@ -290,6 +293,7 @@ namespace RainbowDockDesktopApp.Main_Data
             catch (Exception ex)
             {
                 LogApp.Log4Net.WriteLog(ex.ToString(), LogApp.LogType.ERROR);
+                FormMain.controller.formMain.ShowMainForm(true);
             }
         }
 
