@@ -722,7 +722,8 @@ namespace RainbowDockDesktopApp.RainbowAccountHandler
         }
         /// <summary>
         /// Logs whether the SDK reports transfer as available but sends the request regardless; the
-        /// SDK result is routed to TransCallBack together with both call ids.
+        /// SDK result is routed to TransCallBack together with both call ids, then to the caller's
+        /// callback when one is given.
         /// </summary>
         public void TransferCall(string Active_CallId, string Held_CallId, Action<SdkResult<bool>> callback)
         {
@@ -733,6 +734,7 @@ namespace RainbowDockDesktopApp.RainbowAccountHandler
                 telephonyObj.TransferCall(Active_CallId, Held_CallId, delegate (SdkResult<bool> callback2)
                 {
                     TransCallBack(Active_CallId, Held_CallId, callback2);
+                    callback?.Invoke(callback2);
                 });
 
             }
