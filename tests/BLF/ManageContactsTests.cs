@@ -15,14 +15,19 @@ namespace RainbowDock.Tests.BLF
             using (var p = new BlfPanel())
             {
                 p.Login();
-                var popup = Reflect.Field<ToolStripDropDown>(p.Tab, "m_poperContainerFor_Menu_BLF");
-                Ui.Run(() => BlfPanel.Call(p.Tab, "lbl_Menu_BLF_MouseDown", p.Tab, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
-                Assert.True(Ui.Until(() => popup.Visible));
-                var menu = Reflect.Field<ContextMenuCustom_BLF_UC>(p.Tab, "m_popedContainerFor_Menu_BLF");
-                // The dialog is modal: open it without waiting, then work in it as the user does.
-                p.Form.BeginInvoke((MethodInvoker)(() => BlfPanel.Call(menu, "Row_Click", Reflect.Field<Control>(menu, "lbl_HideShowContacts"), EventArgs.Empty)));
-                ManageContacts_DialogForm dialog = null;
-                Assert.True(Ui.Until(() => (dialog = Application.OpenForms.OfType<ManageContacts_DialogForm>().FirstOrDefault()) != null && dialog.Visible));
+                Func<ManageContacts_DialogForm> open = () =>
+                {
+                    var popup = Reflect.Field<ToolStripDropDown>(p.Tab, "m_poperContainerFor_Menu_BLF");
+                    Ui.Run(() => BlfPanel.Call(p.Tab, "lbl_Menu_BLF_MouseDown", p.Tab, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
+                    Assert.True(Ui.Until(() => popup.Visible));
+                    var menu = Reflect.Field<ContextMenuCustom_BLF_UC>(p.Tab, "m_popedContainerFor_Menu_BLF");
+                    // The dialog is modal: open it without waiting, then work in it as the user does.
+                    p.Form.BeginInvoke((MethodInvoker)(() => BlfPanel.Call(menu, "Row_Click", Reflect.Field<Control>(menu, "lbl_HideShowContacts"), EventArgs.Empty)));
+                    ManageContacts_DialogForm opened = null;
+                    Assert.True(Ui.Until(() => (opened = Application.OpenForms.OfType<ManageContacts_DialogForm>().FirstOrDefault()) != null && opened.Visible));
+                    return opened;
+                };
+                ManageContacts_DialogForm dialog = open();
 
                 Ui.Run(() =>
                 {
@@ -45,6 +50,16 @@ namespace RainbowDock.Tests.BLF
                 Ui.Run(() => p.Form.Logout_App(false));
                 p.Login(tiles: 1);
                 Assert.Equal("carol@example.com", Ui.Run(() => p.Tiles().Single().bLFUser.Username));
+
+                // no group picked any more: every colleague shows again
+                dialog = open();
+                Ui.Run(() =>
+                {
+                    var support = Reflect.Field<Panel>(dialog, "panel_BLF_Groups").Controls.OfType<UControl_Group_ManageContacts>().First(g => g.bLFGroup.BLFGroupName == "Support");
+                    Reflect.Field<CheckBox>(support, "cBox_Title").Checked = false;
+                    BlfPanel.Call(dialog, "btn_Apply_Click", dialog, EventArgs.Empty);
+                });
+                Assert.True(Ui.Until(() => p.Tiles().Length == 3), "tiles: " + Ui.Run(() => p.Tiles().Length));
             }
         }
     }

@@ -2,7 +2,7 @@
  * Static helpers that prepare the busy-lamp panel's data from a UserSettings object and Rainbow
  * contacts. The filter and sort methods work in place on the BLFGroupEntity objects held in
  * user_Settings.BLFGroups and return a new outer list around them. The static isShowAll_Users flag
- * carries state from one filter call to the next. The GetValid_* readers each pick one phone
+ * is set by each selection filter call. The GetValid_* readers each pick one phone
  * number from a contact, and Get_RbwContact combines them into a BLFContactCls. GetCopy and
  * Validate_DBSettings produce a JSON deep copy of the settings and fill in defaults for the stored
  * panel settings. Every method logs and swallows its own exceptions, so callers get a default
@@ -117,13 +117,12 @@ namespace RainbowDockDesktopApp.Tab_BLF
             {
                 Log4Net.WriteLog("BLF Fitering Selected Contacts ", LogType.ERROR);
                 List<BLFGroupEntity> bCopy = user_Settings.BLFGroups;
-                // With no group selected, every group is kept. isShowAll_Users is left as it is,
-                // so user-level filtering still happens if an earlier call set it false.
+                // With no group selected, every group is kept with all its users.
+                isShowAll_Users = true;
                 if(user_Settings.selectedBLFGroups != null && user_Settings.selectedBLFGroups.Count > 0)
                 {
                     bCopy = bCopy.Where(x =>  user_Settings.selectedBLFGroups.Contains(x.BLFGroupId)).ToList();
-                    // The flag is static and shared by every caller. Nothing in this class sets it
-                    // back to true.
+                    // The flag is static and shared by every caller.
                     isShowAll_Users = false;
                 }
                 foreach(BLFGroupEntity group in bCopy)
@@ -189,8 +188,8 @@ namespace RainbowDockDesktopApp.Tab_BLF
             return l_Groups;
         }
         /// <summary>
-        /// Starts true. Fiter_SelectedContacts sets it false once any group is selected, and from
-        /// then on its user-level filtering applies.
+        /// Starts true. Fiter_SelectedContacts sets it false while any group is selected, and then
+        /// its user-level filtering applies.
         /// </summary>
         public static bool isShowAll_Users = true;
         /// <summary>
