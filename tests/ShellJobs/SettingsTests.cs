@@ -65,7 +65,11 @@ namespace RainbowDock.Tests.ShellJobs
             using (var panel = new Panel(startServer: false))
             {
                 UControl_Settings settings = panel.Form.uControl_Settings1;
-                Ui.Run(() => settings.comboBox_Language.SelectedIndex = culture == "de-DE" ? 1 : 3);
+                Ui.Run(() =>
+                {
+                    settings.comboBox_Language.SelectedIndex = culture == "de-DE" ? 1 : 3;
+                    Reflect.Field<CheckBox>(settings, "checkBox_DockMicrosoftTeams").Checked = true;
+                });
                 
                 panel.Form.BeginInvoke((MethodInvoker)(() => settings.lbl_Save_General_Click(null, null)));
                 Assert.Equal(ResourceStrings.GetStr_FromResources("MsgStr010"), Panel.AnswerBox(DialogResult.OK));
@@ -84,6 +88,8 @@ namespace RainbowDock.Tests.ShellJobs
                 Assert.Equal(lang.GetString("UControl_Settings_UpdateAutomatically"),
                     Ui.Run(() => Reflect.Field<CheckBox>(panel.Form.uControl_Settings1, "checkBox_UpdateAutomatically").Text));
                 Assert.Equal(lang.GetString("MsgStr010"), ResourceStrings.GetStr_FromResources("MsgStr010"));
+                // the saved Teams choice is shown again, so the next save keeps it
+                Assert.True(Ui.Run(() => Reflect.Field<CheckBox>(panel.Form.uControl_Settings1, "checkBox_DockMicrosoftTeams").Checked));
                 Assert.NotEqual(lang.GetString("MsgStr010"), new ResourceManager("RainbowDockDesktopApp.Lang_Files.lang_en-GB", typeof(FormMain).Assembly).GetString("MsgStr010"));
             }
         }

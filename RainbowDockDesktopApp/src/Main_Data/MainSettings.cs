@@ -94,6 +94,7 @@ namespace RainbowDockDesktopApp.Main_Data
         this.UpdateAutomatically = Convert.ToBoolean(ConfigurationManager.AppSettings["UpdateAutomatically"]);
         this.TestUpdatedVersion = Convert.ToBoolean(ConfigurationManager.AppSettings["TestUpdatedVersion"]);
         this.ReceiveIntermediaryUpdates = Convert.ToBoolean(ConfigurationManager.AppSettings["ReceiveIntermediaryUpdates"]);
+        this.DockApplication = ConfigurationManager.AppSettings["DockApplication"].ToString().Trim();
       }
       catch (Exception ex)
       {

@@ -107,10 +107,11 @@ namespace RainbowDockDesktopApp.Tab_Settings
                 // Update at Startup
                 sValue = GetStr_UControl_Settings_Resource("UControl_Settings_UpdateAutomatically");
                 checkBox_UpdateAutomatically.Text = sValue;
-                // The auto-update checkbox starts from mainSettings.UpdateAutomatically. The Teams
-                // checkbox only receives its caption here.
+                // The auto-update checkbox starts from mainSettings.UpdateAutomatically, the Teams
+                // checkbox from mainSettings.DockApplication.
                 bool bValue = FormMain.controller.mainSettings.UpdateAutomatically;
                 checkBox_UpdateAutomatically.Checked = bValue;
+                checkBox_DockMicrosoftTeams.Checked = FormMain.controller.mainSettings.DockApplication == DockApplications.MSTeams;
 
                 // Language
                 Load_Languages();
