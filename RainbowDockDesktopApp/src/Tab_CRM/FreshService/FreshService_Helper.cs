@@ -129,7 +129,7 @@ namespace RainbowDockDesktopApp.Tab_CRM.FreshService
                 string apikey_Auth = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(authInfo));
                 req.Headers[HttpRequestHeader.Authorization] = "Basic " + apikey_Auth;
 
-                byte[] byteArray = System.Text.Encoding.ASCII.GetBytes(payload);
+                byte[] byteArray = System.Text.Encoding.UTF8.GetBytes(payload);
                 req.ContentType = "application/json";
                 // ContentLength is taken from the same byte array that is written below, so the
                 // declared and the sent lengths always agree.
