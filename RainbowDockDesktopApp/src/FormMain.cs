@@ -660,7 +660,9 @@ namespace RainbowDockDesktopApp
                         objhelper.ResizeRainBow(new Rectangle(screen.WorkingArea.X, screen.WorkingArea.Y, screen.WorkingArea.Width - this.Width, screen.WorkingArea.Height), true);
 
                         // Height and location come from the rectangle delivered with this event,
-                        // not from the window after the resize above.
+                        // not from the window after the resize above. As in the normal branch, the
+                        // flag keeps Resize and LocationChanged from acting on this move.
+                        isLocationChangedByRainBow = true;
                         int newheight = rec.Bottom - rec.Top;
                         this.Height = Math.Abs(newheight);
 
