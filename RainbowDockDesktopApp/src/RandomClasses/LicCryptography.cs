@@ -1,6 +1,6 @@
 /*
  * Symmetric text encryption shared by the vACD message time stamps (csJsonObject.CreationTime)
- * and the saved dock password. One implementation: this file is also compiled into the
+ * and the saved dock and agent passwords. One implementation: this file is also compiled into the
  * JsonMessages library (as an internal class of that namespace), so both ends agree.
  * EncryptNewOrder gives Base64 text; Decrypt and DecryptOrder give the original text back.
  */
