@@ -137,10 +137,7 @@ namespace AutoUpdate
                 }
                 finally
                 {
-                    foreach (Process p in processes)
-                    {
-                        p.Dispose();
-                    }
+                    DisposeAll(processes);
                 }
             }
             catch (Exception ex)
@@ -187,10 +184,7 @@ namespace AutoUpdate
                 }
                 finally
                 {
-                    foreach (Process p in processes)
-                    {
-                        p.Dispose();
-                    }
+                    DisposeAll(processes);
                 }
             }
             catch (Exception ex)
@@ -199,6 +193,14 @@ namespace AutoUpdate
                 return false; // Process detection failed
             }
 
+        }
+
+        private static void DisposeAll(Process[] processes)
+        {
+            foreach (Process p in processes)
+            {
+                p.Dispose();
+            }
         }
         
 

@@ -19,8 +19,7 @@ namespace RainbowDockDesktopApp.Main_Data
                 {
                     ReceiveIntermediaryUpdates_Path = "Version_IntermediaryUpdate" + Path.DirectorySeparatorChar + filename;
                 }
-                int filenameIndex = FullFilePath.LastIndexOf(filename, StringComparison.Ordinal);
-                converted_url = (filenameIndex >= 0 ? FullFilePath.Substring(0, filenameIndex) + ReceiveIntermediaryUpdates_Path + FullFilePath.Substring(filenameIndex + filename.Length) : FullFilePath).ToLower();
+                converted_url = ReplaceLastFileName(FullFilePath, filename, ReceiveIntermediaryUpdates_Path).ToLower();
                 LogApp.Log4Net.WriteLog("Dock AutoUpdate Path: set to: IntermediaryUpdateVersion [ True ] .", LogApp.LogType.SUCCESS);
                 LogApp.Log4Net.WriteLog("Dock AutoUpdate Path: Hardcoded Changed: From [ " + FullFilePath + " ] To [ " + converted_url + " ]", LogApp.LogType.SUCCESS);
             }
@@ -43,8 +42,7 @@ namespace RainbowDockDesktopApp.Main_Data
                 {
                     testFolderPath = "Version_TestUpdate" + Path.DirectorySeparatorChar + filename;
                 }
-                int filenameIndex = FullFilePath.LastIndexOf(filename, StringComparison.Ordinal);
-                converted_url = (filenameIndex >= 0 ? FullFilePath.Substring(0, filenameIndex) + testFolderPath + FullFilePath.Substring(filenameIndex + filename.Length) : FullFilePath).ToLower();
+                converted_url = ReplaceLastFileName(FullFilePath, filename, testFolderPath).ToLower();
                 LogApp.Log4Net.WriteLog("Dock AutoUpdate Path: set to: TestUpdatedVersion [ True ] .", LogApp.LogType.SUCCESS);
                 LogApp.Log4Net.WriteLog("Dock AutoUpdate Path: Hardcoded Changed: From [ " + FullFilePath + " ] To [ " + converted_url + " ]", LogApp.LogType.SUCCESS);
             }
@@ -53,6 +51,16 @@ namespace RainbowDockDesktopApp.Main_Data
                 LogApp.Log4Net.WriteLog(ex.ToString(), LogApp.LogType.ERROR);
             }
             return converted_url;
+        }
+
+        /// <summary>
+        /// Replaces only the last occurrence of filename, so a folder of the same name earlier in
+        /// the path stays as it is; a path without it is returned unchanged.
+        /// </summary>
+        private static string ReplaceLastFileName(string FullFilePath, string filename, string newPath)
+        {
+            int filenameIndex = FullFilePath.LastIndexOf(filename, StringComparison.Ordinal);
+            return filenameIndex >= 0 ? FullFilePath.Substring(0, filenameIndex) + newPath + FullFilePath.Substring(filenameIndex + filename.Length) : FullFilePath;
         }
     }
 }
